@@ -11,5 +11,8 @@ namespace PatientDocumentManager.Commons
 
         //Thông tin FunctionID
         public const string PATIENT_MANAGER_FUNCTION_ID = "MD_02_01";
+
+        // Tiêu đề hộp thông báo
+        public const string MESSAGE_CAPTION = "Đa Khoa Số";
     }
 }

@@ -25,7 +25,7 @@ namespace PatientDocumentManager.Functions
         public override void start()
         {
             // Opened by type, so Module creates and shows the form.
-            Module.Show(typeof(HoSoBenhAnForm));
+            Module.Show(typeof(PatientManagerForm));
         }
     }
 }

@@ -403,12 +403,12 @@ namespace PatientDocumentManager.Functions.Forms
                 // Price is stored as a total for all repeats, so the unit price is recovered here.
                 // Example: Price 300000 with NumberAct 3 shows 100000. Saving multiplies it back.
                 this.tempGiaThuThuat = this.Examination_Act.Price / Convert.ToInt32(this.txtNumberAct.Text.ToString());
-                FunctionCommon.ModifyNumber(tempGiaThuThuat.ToString(), ref formatPrice);
+                FunctionCommon.ModifyNumber(tempGiaThuThuat.ToString(), out formatPrice);
                 this.txt_PriceAct.Text = formatPrice;
                 
-                // formatPrice is reused. ModifyNumber overwrites it through ref before the
+                // formatPrice is reused. ModifyNumber overwrites it through out before the
                 // promotion box reads it.
-                FunctionCommon.ModifyNumber(this.Examination_Act.Promotion.ToString(), ref formatPrice);
+                FunctionCommon.ModifyNumber(this.Examination_Act.Promotion.ToString(), out formatPrice);
 
                 this.txt_Promotion.Text = formatPrice;
 
