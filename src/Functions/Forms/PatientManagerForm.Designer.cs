@@ -161,6 +161,7 @@ namespace PatientDocumentManager.Functions.Forms
             this.txtMaBenhNhan.Name = "txtMaBenhNhan";
             this.txtMaBenhNhan.Size = new System.Drawing.Size(127, 20);
             this.txtMaBenhNhan.TabIndex = 0;
+            this.txtMaBenhNhan.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtMaBenhNhan_KeyDown);
             // 
             // txtTen
             // 

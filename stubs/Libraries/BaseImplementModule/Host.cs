@@ -5,9 +5,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BaseImplementModule.Commons.Functions;
 using BaseImplementModule.Commons.Module;
+using CommonVariables;
 using Entities;
 using ISevicesLib;
 using Monitors;
@@ -28,11 +30,13 @@ namespace BaseImplementModule.Host
 
         /// <summary>
         /// Loads the module assembly, finds its AbstractModule subclass and joins it to a new main
-        /// window. The data and the change bus start fresh. The window activates the module's start
-        /// function when it is first shown.
+        /// window. The data and the change bus start fresh, in the clinic's culture. The window
+        /// activates the module's start function when it is first shown.
         /// </summary>
         public static MainFrame Start(string moduleAssemblyPath)
         {
+            Thread.CurrentThread.CurrentCulture = EnvironmentVars.getCultureInfo();
+            Thread.CurrentThread.CurrentUICulture = EnvironmentVars.getCultureInfo();
             ClinicDatabase.Reset();
             DataMonitor.Reset();
             Assembly assembly = Assembly.LoadFrom(moduleAssemblyPath);
