@@ -55,6 +55,7 @@ namespace BaseImplementModule.Commons.Module
                 function.Register(this);
                 functions.Add(function);
             }
+            functions.Sort((a, b) => string.CompareOrdinal(a.FunctionID, b.FunctionID));
             // Each function's start names the form it opens; a dry run learns which function
             // owns which form, so a form opened from another screen switches to its function.
             learningOwners = true;

@@ -86,6 +86,12 @@ namespace BaseImplementModule.Commons.Forms
 
         public AbstractModule Module { get; set; }
 
+        /// <summary>The holder's design size, which its designer code leaves as the default.</summary>
+        protected override System.Drawing.Size DefaultSize
+        {
+            get { return new System.Drawing.Size(858, 492); }
+        }
+
         public abstract Control.ControlCollection FormContainer { get; }
 
         public abstract void Init();
