@@ -125,8 +125,8 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// Fills the appointment time boxes from the picker's current time. Start is kept in the
         /// To* boxes and end in the Form* boxes, on a 12-hour scale with index 0 "Sáng" and 1
-        /// "Chiều". Start is rounded down to the half hour. When the minute is 30 or more, end
-        /// becomes the next full hour: 9:45 gives start 9:30 Sáng and end 10:00 Sáng.
+        /// "Chiều". Start is rounded down to the half hour and end is half an hour later: 9:10
+        /// gives 9:00 to 9:30 Sáng, and 9:45 gives start 9:30 Sáng and end 10:00 Sáng.
         /// </summary>
         private void SetAMPM()
         {
@@ -158,6 +158,7 @@ namespace PatientDocumentManager.Functions.Forms
                 else nud_FormHour.Value++;
                 nud_FormMinute.Value = 0;
             }
+            else nud_FormMinute.Value = 30;
         }
 
         /// <summary>

@@ -91,18 +91,21 @@ namespace PatientDocumentManager.Functions.Forms
         private void Monitor_OnDeleteExamination(Monitors.Events.DataChangedEvent e)
         {
             RemoveItemExamination(e.Entity as ExaminationEntity);
-            // Assumes a patient row is still selected when the delete event arrives. Without a
-            // selection SelectedItems[0] throws, because Monitor events are not limited to deletes
-            // made from this form.
-            IList<ExaminationEntity> list = (lv_Patient.SelectedItems[0].Tag as PatientEntity).FKExaminationtbPatient;
-            // Removes only the first entry with a matching Id and returns at once, because the
-            // index shifts after Remove and further looping would skip an element.
-            for (int i = 0; i < list.Count; i++)
+            // The episode also leaves the episode list of its own patient, found by the episode's
+            // PatientID whichever patient row is selected (Monitor events are not limited to
+            // deletes made from this form).
+            foreach (PatientEntity patient in SelectPatientById(listPatient, (e.Entity as ExaminationEntity).PatientID))
             {
-                if ((e.Entity as ExaminationEntity).Id == list[i].Id)
+                IList<ExaminationEntity> list = patient.FKExaminationtbPatient;
+                // Removes only the first entry with a matching Id and returns at once, because the
+                // index shifts after Remove and further looping would skip an element.
+                for (int i = 0; i < list.Count; i++)
                 {
-                    list.Remove(list[i]);
-                    return;
+                    if ((e.Entity as ExaminationEntity).Id == list[i].Id)
+                    {
+                        list.Remove(list[i]);
+                        return;
+                    }
                 }
             }
         }

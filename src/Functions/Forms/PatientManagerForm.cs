@@ -217,9 +217,16 @@ namespace PatientDocumentManager.Functions.Forms
 
         private void Monitor_OnDeleteExamination(Monitors.Events.DataChangedEvent e)
         {
-            // This assumes the deleted episode is still the selected row. With no selection,
-            // SelectedItems[0] throws.
-            lv_ExaminationList.SelectedItems[0].Remove();
+            // The deleted episode's row is found by its Id: the episode may have been deleted from
+            // another screen, while another row or none is selected here.
+            foreach (ListViewItem item in lv_ExaminationList.Items)
+            {
+                if ((item.Tag as ExaminationEntity).Id == (e.Entity as ExaminationEntity).Id)
+                {
+                    item.Remove();
+                    return;
+                }
+            }
         }
 
         private void Monitor_OnUpdateExamination(Monitors.Events.DataChangedEvent e)
