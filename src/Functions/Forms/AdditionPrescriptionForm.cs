@@ -74,7 +74,7 @@ namespace PatientDocumentManager.Functions.Forms
         private ExComboBox cbb_Doctor;
         private Label label9;
         /// <summary>
-        /// Only ever passed to the print form as-is; nothing in this dialog assigns it.
+        /// The episode handed on by the examine screen; only passed to the print form as-is.
         /// </summary>
         private ExaminationEntity examination_entity = null;
         private PrescriptionEntity prescription_entity = null;
@@ -336,7 +336,6 @@ namespace PatientDocumentManager.Functions.Forms
             this.bt_Print.TabIndex = 7;
             this.bt_Print.Text = "In";
             this.bt_Print.UseVisualStyleBackColor = true;
-            this.bt_Print.Visible = false;
             this.bt_Print.Click += new System.EventHandler(this.bt_Print_Click);
             // 
             // bt_MedicineRemove
@@ -575,6 +574,17 @@ namespace PatientDocumentManager.Functions.Forms
             FunctionID = "MD_02_01";
             this.readOnly = _readOnly;
             this.strChanDoan = _strChanDoan;
+        }
+        /// <summary>
+        /// The examine screen hands on { episode, prescription (null for a new one), flag for
+        /// FormState }; the patient is the episode's.
+        /// </summary>
+        public override void RefreshWithParams(object[] args)
+        {
+            this.examination_entity = args[0] as ExaminationEntity;
+            this.prescription_entity = args[1] as PrescriptionEntity;
+            this.readOnly = Convert.ToBoolean(args[2]);
+            this.patient_entity = AbstractServiceFactory.getServiceFactory().CreateBusinessServices().SelectPatientById(this.examination_entity.PatientID, true);
         }
         /// <summary>
         /// The Integer style on columns 0 (code) and 3 (quantity) makes those columns sort by

@@ -369,7 +369,7 @@ namespace PatientDocumentManager.Functions.Forms
                 // written for unset times, and it is replaced by now.
                 if (entity.State != 0)
                 {
-                    if(entity.StartTime.ToShortDateString() != "1/1/0001")
+                    if(entity.StartTime.Date != DateTime.MinValue)
                         this.dtp_StartTime.Value = entity.StartTime;
                     else
                         this.dtp_StartTime.Value = DateTime.Now;

@@ -456,6 +456,7 @@ namespace PatientDocumentManager.Functions.Forms
             this.txt_PriceAct.TextChanged += new EventHandler(txt_PriceAct_TextChanged);
             this.txt_Promotion.TextChanged += new EventHandler(txt_Promotion_TextChanged);
             this.txt_Price.TextChanged += new EventHandler(txt_Price_TextChanged);
+            this.dtp_StartDay.TextChanged += new EventHandler(dtp_StartDay_ValueChanged);
 
             base.connectHandler();
         }
@@ -497,7 +498,7 @@ namespace PatientDocumentManager.Functions.Forms
         /// </summary>
         void Function_OnUnActiveFunction(object sender, EventArgs e)
         {
-
+            if (this.Examination == null) return;
 
             this.Examination.Amount = this.ExaminationTempNoChange.Amount;
             this.Examination.CreateDate = this.ExaminationTempNoChange.CreateDate;
@@ -690,6 +691,7 @@ namespace PatientDocumentManager.Functions.Forms
         private void LoadImage()
         {
             imageListView.Items.Clear();
+            if (this.patient == null) return;
             int _patientID = this.patient.Id;
             string _examID = txt_ExaminationId.Text;
             string path = _patientID.ToString() + @"\" + _examID;
@@ -708,6 +710,7 @@ namespace PatientDocumentManager.Functions.Forms
             lv_documents.Items.Clear();
             listDocumentInsert = new List<string>();
             listDocumentDelete = new List<string>();
+            if (this.patient == null) return;
             int _patientID = this.patient.Id;
             string _examID = txt_ExaminationId.Text;
             string path = _patientID.ToString() + @"\" + _examID;
@@ -1203,9 +1206,8 @@ namespace PatientDocumentManager.Functions.Forms
                 lvi.SubItems.Add(list[i].ParamAct.ParamActName);
 
                 // The date column stays blank for acts that were never started. This covers state
-                // 0, or a StartTime still at its default. The default is detected by its
-                // short-date text, so the check depends on the current culture's date format.
-                if (list[i].StartTime.ToShortDateString() != "1/1/0001" && list[i].State != 0)
+                // 0, or a StartTime still at its default (1/1/0001).
+                if (list[i].StartTime.Date != DateTime.MinValue && list[i].State != 0)
                 {
                     lvi.SubItems.Add(list[i].StartTime.ToString("dd-MM-yyyy"));
                 }
@@ -1314,9 +1316,8 @@ namespace PatientDocumentManager.Functions.Forms
 
                 lvi.SubItems.Add(list[i].ParamAct.ParamActName);
 
-                // Blank date for unstarted acts or a default StartTime, matched through
-                // culture-dependent short-date text.
-                if (list[i].StartTime.ToShortDateString() != "1/1/0001" && list[i].State != 0)
+                // Blank date for unstarted acts or a default StartTime.
+                if (list[i].StartTime.Date != DateTime.MinValue && list[i].State != 0)
                 {
                     lvi.SubItems.Add(list[i].StartTime.ToString("dd-MM-yyyy"));
                 }
@@ -1515,6 +1516,7 @@ namespace PatientDocumentManager.Functions.Forms
                 Communication.Commons.Defines.FunctionCommon.ModifyNumber(act.ParamAct.Price.ToString(), out price);
                 lvi.SubItems.Add(price);
                 lvi.SubItems.Add("0");
+                lvi.SubItems.Add(price);
                 lvi.SubItems.Add(act.ParamAct.Description);
                 if (i == 0)
                     lvi.Selected = true;

@@ -21,8 +21,10 @@ namespace PatientDocumentManager.Functions.Forms
         /// </summary>
         public frmShowPicture(JaiControls.JThumbnailView myThumbView)
         {
-            InitializeComponent();
+            // Set first: the layout may already raise Resize, which redraws, inside
+            // InitializeComponent.
             this.myThumbView = myThumbView;
+            InitializeComponent();
             this.RedrawPicture();
         }
 

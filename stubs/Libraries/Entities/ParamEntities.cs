@@ -51,8 +51,13 @@ namespace Entities
         public string MaterialsName { get; set; }
         public decimal Price { get; set; }
 
-        /// <summary>The quantity in stock.</summary>
+        /// <summary>
+        /// Not stored (0 as the services give it): the examine screen keeps in it the change of
+        /// stock its unsaved acts make, which the procedure dialog adds to CurentQuantity.
+        /// </summary>
         public int Quantity { get; set; }
+
+        /// <summary>The quantity in stock.</summary>
         public int CurentQuantity { get; set; }
         public string UnitType { get; set; }
         public DateTime DateLastReceive { get; set; }

@@ -273,7 +273,7 @@ namespace ISevicesLib
                     materialRow.Id = ClinicDatabase.ActMaterialsKey(row, materialRow.Material);
                     material.Id = Rows.Copy(materialRow.Id);
                     if (materialRow.Material != null)
-                        materialRow.Material.Quantity -= materialRow.Quantity;
+                        materialRow.Material.CurentQuantity -= materialRow.Quantity;
                     Db.ActMaterials.Add(materialRow);
                 }
             }
@@ -284,7 +284,7 @@ namespace ISevicesLib
             foreach (Act_MaterialsEntity material in Db.ActMaterials.Where(m => m.Examination_Act.ExaminationID == examinationId))
             {
                 if (material.Material != null)
-                    material.Material.Quantity += material.Quantity;
+                    material.Material.CurentQuantity += material.Quantity;
             }
             Db.ActMaterials.RemoveAll(m => m.Examination_Act.ExaminationID == examinationId);
             Db.Acts.RemoveAll(a => a.ExaminationID == examinationId);
