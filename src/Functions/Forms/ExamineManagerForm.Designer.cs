@@ -747,7 +747,6 @@ namespace PatientDocumentManager.Functions.Forms
             this.bt_Save_Print.TabIndex = 5;
             this.bt_Save_Print.Text = "Lưu và In";
             this.bt_Save_Print.UseVisualStyleBackColor = true;
-            this.bt_Save_Print.Visible = false;
             this.bt_Save_Print.Click += new System.EventHandler(this.bt_Save_Print_Click);
             // 
             // label1

@@ -209,9 +209,7 @@ namespace PatientDocumentManager.Functions.Forms
 
                         string strKhuyenMai = "0";
                         decimal KhuyenMai = 0;
-                        // The same list item is read on both sides, so the printed promotion is
-                        // twice the entity's Promotion, e.g. 10000 prints as 20000.
-                        KhuyenMai = payment_ExaminationAct.Promotion + listPayment_ExaminationAct[i].Promotion;
+                        KhuyenMai = payment_ExaminationAct.Promotion;
                         FunctionCommon.ModifyNumber(KhuyenMai.ToString(), out strKhuyenMai);
 
                         string strSoTienPhaiThu = "";

@@ -24,6 +24,7 @@ namespace CrystalDecisions.Windows.Forms
 
         public ReportPrintPreview(string text, string title)
         {
+            ReportText = text;
             lines = text.TrimEnd().Replace("\r\n", "\n").Split('\n');
             RenderPages();
 
@@ -58,6 +59,9 @@ namespace CrystalDecisions.Windows.Forms
             Controls.Add(pagePanel);
             Controls.Add(toolStrip);
         }
+
+        /// <summary>The report text the pages are laid out from.</summary>
+        public string ReportText { get; private set; }
 
         /// <summary>The pages as shown, one bitmap per printed page.</summary>
         public IList<Image> Pages

@@ -152,7 +152,7 @@ namespace PatientDocumentManager.Functions.Forms.ExamineReport
                    this.ListExamine_Act[i].Description,
                    this.ListExamine_Act[i].Doctor.FullName,
                    priceString,
-                   Convert.ToString(i+1), 
+                   Convert.ToString(ds.dt_Examine_Act.Rows.Count + 1), 
                   date,
                    promotionString,
                    slString

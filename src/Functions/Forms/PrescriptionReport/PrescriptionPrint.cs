@@ -139,6 +139,19 @@ namespace PatientDocumentManager.Functions.Forms.PrescriptionReport
             strChanDoan = _strChanDoan;
         }
 
+        /// <summary>
+        /// Nhận tham số khi form được mở qua Module.Show không khớp hàm khởi tạo: đợt khám, đơn
+        /// thuốc, bệnh nhân và (nếu có) chẩn đoán
+        /// </summary>
+        public override void RefreshWithParams(object[] args)
+        {
+            ex_entity = args[0] as ExaminationEntity;
+            pres_entity = args[1] as PrescriptionEntity;
+            p_entity = args[2] as PatientEntity;
+            if (args.Length > 3)
+                strChanDoan = args[3] as string;
+        }
+
         #endregion
         #region Event Handler
         private void PrescriptionPrint_Load(object sender, EventArgs e)
@@ -210,7 +223,7 @@ namespace PatientDocumentManager.Functions.Forms.PrescriptionReport
                     age = benhnhanEntity.Age.ToString();
                 // Phone is passed to two columns of the patient row, and the blank strings fill
                 // columns this report does not use.
-                rptDs.Patient.AddPatientRow(benhnhanEntity.Name.TrimStart(), "", getSex(benhnhanEntity.Sex), "", benhnhanEntity.Address,
+                rptDs.Patient.AddPatientRow(benhnhanEntity.FullName.TrimStart(), "", getSex(benhnhanEntity.Sex), "", benhnhanEntity.Address,
                     benhnhanEntity.Phone, benhnhanEntity.Phone, "", "", "",
                     "", "", "", age);
 
