@@ -74,26 +74,6 @@ namespace PatientDocumentManager.Tests
             return args.Appointments;
         }
 
-        /// <summary>Clicks Lưu and returns the text of the plain message box it shows (closed at once), or null.</summary>
-        private static string SaveExpectingPlainMessageBox(Form dialog)
-        {
-            string text = null;
-            Timer timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null)
-                    return;
-                timer.Stop();
-                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                box.Close();
-            };
-            timer.Start();
-            TestHost.Field<Button>(dialog, "bt_Save").PerformClick();
-            timer.Dispose();
-            return text;
-        }
-
         [Fact]
         public void TheLogListsAllPatientsAndSearchesByNameAndPhone()
         {
@@ -225,7 +205,7 @@ namespace PatientDocumentManager.Tests
                 {
                     ComboBox doctors = TestHost.Field<ComboBox>(dialog, "cbb_Employee");
                     doctors.SelectedIndex = 0;
-                    noDoctor = SaveExpectingPlainMessageBox(dialog);
+                    noDoctor = TestHost.PlainMessage(() => TestHost.Field<Button>(dialog, "bt_Save").PerformClick());
 
                     doctors.Text = "Trần Văn Hùng";
                     TestHost.Field<DayView>(dialog, "dv_Examination").SelectRange(Day.AddHours(9), Day.AddHours(9.5));

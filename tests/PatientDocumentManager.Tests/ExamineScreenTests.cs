@@ -88,28 +88,10 @@ namespace PatientDocumentManager.Tests
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
-        /// <summary>
-        /// Answers the next window of the given kind (Mono's file dialog or message box) from the
-        /// idle loop of its modal run.
-        /// </summary>
-        private static void AnswerNextWindow(string typeName, Action<Form> answer)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == typeName && f.Visible);
-                if (form == null)
-                    return;
-                Application.Idle -= idle;
-                answer(form);
-            };
-            Application.Idle += idle;
-        }
-
         /// <summary>The user types the path into the file dialog the screen opens and presses Open.</summary>
         private static void ChooseFile(string path)
         {
-            AnswerNextWindow("System.Windows.Forms.CommonDialog+DialogForm", dialog =>
+            TestHost.AnswerNextWindow("System.Windows.Forms.CommonDialog+DialogForm", dialog =>
             {
                 Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Descendants(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
@@ -464,13 +446,7 @@ namespace PatientDocumentManager.Tests
             using (var host = new TestHost())
             {
                 Control screen = OpenEpisode(host, 5, 3);
-                string refusal = null;
-                AnswerNextWindow("System.Windows.Forms.MessageBox+MessageBoxForm", box =>
-                {
-                    refusal = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                    box.Close();
-                });
-                PatientRecordsTests.Click(screen, "btPayment");
+                string refusal = TestHost.PlainMessage(() => PatientRecordsTests.Click(screen, "btPayment"));
                 Assert.Equal("Bạn phải thực hiện ít nhất một thủ thuật thì mới được thanh toán !", refusal);
                 Assert.Null(host.Frame.Patient);
 

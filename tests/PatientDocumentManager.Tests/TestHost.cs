@@ -78,6 +78,37 @@ namespace PatientDocumentManager.Tests
             Frame.Dispose();
         }
 
+        /// <summary>
+        /// Answers the next window of the given kind (Mono's file dialog or message box) from the
+        /// idle loop of its modal run.
+        /// </summary>
+        public static void AnswerNextWindow(string typeName, Action<Form> answer)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == typeName && f.Visible);
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                answer(form);
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>Runs the action and returns the text of the plain MessageBox it shows, closing it.</summary>
+        public static string PlainMessage(Action action)
+        {
+            string text = null;
+            AnswerNextWindow("System.Windows.Forms.MessageBox+MessageBoxForm", box =>
+            {
+                text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+                box.Close();
+            });
+            action();
+            return text;
+        }
+
         /// <summary>A private field of a form or control, by name.</summary>
         public static T Field<T>(object owner, string name)
         {
