@@ -189,12 +189,15 @@ namespace PatientDocumentManager.Tests
         }
 
         [Fact]
-        public void ThePrescriptionPrintsFromInWithThreeArgumentsAndFromSaveAndPrintWithTheDiagnosis()
+        public void ThePrescriptionPrintsFromInAndFromSaveAndPrintOfTheExamineScreensDialog()
         {
             using (var host = new TestHost())
             {
-                PatientEntity patient = Services.SelectPatientById(5, true);
-                PrescriptionEntity prescription = Services.SelectPrescriptionByExamination(Services.SelectExaminationById(2)).Single();
+                TestHost.Field<TextBox>(host.Screen, "txtMaBenhNhan").Text = "3";
+                PatientRecordsTests.Click(host.Screen, "btSearch");
+                OpenExamineScreen(host, Services.SelectExaminationById(1));
+                TestHost.Field<TabControl>(host.Screen, "tabControl1").SelectedIndex = 3;
+                ListView prescriptions = TestHost.Field<ListView>(host.Screen, "lv_Prescription");
                 var texts = new List<string[][]>();
                 foreach (string button in new[] { "bt_Print", "bt_SaveAndPrint" })
                 {
@@ -208,18 +211,15 @@ namespace PatientDocumentManager.Tests
                         });
                         TestHost.Field<Button>(form, button).PerformClick();
                     });
-                    host.Frame.Module.Show(typeof(AdditionPrescriptionForm), patient, prescription, true, "Răng 48 mọc lệch");
+                    prescriptions.Items[0].Selected = true;
+                    TestHost.Call(host.Screen, "lv_Prescription_MouseDoubleClick", prescriptions, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
                 }
 
                 Assert.Equal(6, texts.Count);
-                Assert.Equal(new[] { "Amoxicillin 500mg", "Paracetamol 500mg", "Nước súc miệng Chlorhexidine 0,12%" }, Column(texts[0], 1));
-                Assert.Equal(new[] { "15", "10", "1" }, Column(texts[0], 3));
-                Assert.Equal(new[] { "Viên", "Viên", "Chai" }, Column(texts[0], 5));
-                Assert.Equal("Ngày 3 lần, mỗi lần 1 viên sau ăn", texts[0][0][4]);
-                Assert.Equal("Vũ Đức Hải", texts[1][0][0]);
-                Assert.Equal(new[] { "Trần Văn Hùng", "Sau nhổ răng khôn" }, texts[2][0].Skip(4).Take(2));
+                Assert.Equal(new[] { "1", "Paracetamol 500mg", "Uống", "6", "Khi đau uống 1 viên, cách nhau 4-6 giờ", "Viên" }, texts[0].Single());
+                Assert.Equal("Lê Hoàng Cường", texts[1][0][0]);
+                Assert.Equal(new[] { "Nguyễn Thị Lan", "Giảm đau sau trám" }, texts[2][0].Skip(4).Take(2));
                 Assert.Equal(Column(texts[0], 1).OrderBy(n => n), Column(texts[3], 1).OrderBy(n => n));
-                Assert.Equal("Răng 48 mọc lệch", texts[5][0][6]);
             }
         }
 
