@@ -144,6 +144,28 @@ namespace PatientDocumentManager.Tests
         }
 
         [Fact]
+        public void ASavedEpisodeIsListedOnlyWhereItsPatientIsShown()
+        {
+            using (var host = new TestHost())
+            {
+                PatientRecordsTests.SelectPatient(host.Screen, 4);
+                ListView recordsEpisodes = TestHost.Field<ListView>(host.Screen, "lv_ExaminationList");
+                Control log = OpenLog(host);
+                ChoosePatient(log, 3);
+                AddEpisode(host, log, dialog => TestHost.Field<Button>(dialog, "bt_Save").PerformClick());
+
+                Assert.Equal(2, EpisodeIds(log).Length);
+                Assert.Empty(recordsEpisodes.Items);
+
+                var episode = new ExaminationEntity { PatientID = 4, CreateDate = DateTime.Now, PersonSetting = host.Frame.getUser().Employee };
+                Services.SaveExamination(episode);
+
+                Assert.Equal(2, EpisodeIds(log).Length);
+                Assert.Equal(episode.Id, ((ExaminationEntity)recordsEpisodes.Items.Cast<ListViewItem>().Single().Tag).Id);
+            }
+        }
+
+        [Fact]
         public void DoubleClickingTheEpisodesOpensTheDialogAndAddWithNoPatientSaysSo()
         {
             using (var host = new TestHost())

@@ -106,21 +106,24 @@ namespace PatientDocumentManager.Tests
         }
 
         [Fact]
-        public void ModifySavesThePatientAndTheRowUpdates()
+        public void ModifySavesThePatientAndTheRowUpdatesInTheSearchedList()
         {
             using (var host = new TestHost())
             {
-                SelectPatient(host.Screen, 9);
+                Click(host.Screen, "btSearch");
+                SelectPatient(host.Screen, 2);
                 host.OnNextDialog(dialog =>
                 {
-                    Assert.Equal("Khánh", TestHost.Field<TextBox>(dialog, "txt_Name").Text);
-                    TestHost.Field<TextBox>(dialog, "txt_Name").Text = "Khải";
+                    Assert.Equal("Bình", TestHost.Field<TextBox>(dialog, "txt_Name").Text);
+                    TestHost.Field<TextBox>(dialog, "txt_Name").Text = "Bính";
                     TestHost.Field<Button>(dialog, "bt_Save").PerformClick();
                 });
                 Click(host.Screen, "bt_Modify");
 
-                Assert.Equal("Ngô Văn Khải", Patients(host.Screen).SelectedItems[0].SubItems[1].Text);
-                Assert.Equal("Khải", AbstractServiceFactory.getServiceFactory().CreateBusinessServices().SelectPatientById(9, true).Name);
+                Assert.Equal(Enumerable.Range(1, 15), ShownIds(host.Screen).OrderBy(id => id));
+                Assert.Equal("Trần Thị Bính", Patients(host.Screen).SelectedItems[0].SubItems[1].Text);
+                Assert.Equal("Trần Thị Bính", TestHost.Field<Label>(host.Screen, "lbl_PatienName").Text);
+                Assert.Equal("Bính", AbstractServiceFactory.getServiceFactory().CreateBusinessServices().SelectPatientById(2, true).Name);
             }
         }
 
@@ -158,25 +161,27 @@ namespace PatientDocumentManager.Tests
         }
 
         [Fact]
-        public void DeleteAsksThenRemovesThePatientAndTheirFolders()
+        public void DeleteAsksThenRemovesThePatientTheirEpisodesAndTheirFolders()
         {
             using (var host = new TestHost())
             {
-                string episodeFolder = TestHost.Share + "/Images/6/000009";
+                string episodeFolder = TestHost.Share + "/Images/5/000002";
                 Directory.CreateDirectory(episodeFolder);
                 File.WriteAllText(episodeFolder + "/x.jpg", "x");
-                SelectPatient(host.Screen, 6);
+                SelectPatient(host.Screen, 5);
 
                 host.Reply = DialogResult.No;
                 Click(host.Screen, "bt_Del");
-                Assert.Contains(6, ShownIds(host.Screen));
+                Assert.Contains(5, ShownIds(host.Screen));
 
                 host.Reply = DialogResult.Yes;
                 Click(host.Screen, "bt_Del");
 
                 Assert.Equal(new[] { "Bạn muốn xóa hồ sơ bệnh nhân này?", "Bạn muốn xóa hồ sơ bệnh nhân này?" }, host.Messages);
-                Assert.DoesNotContain(6, ShownIds(host.Screen));
-                Assert.Null(AbstractServiceFactory.getServiceFactory().CreateBusinessServices().SelectPatientById(6, true));
+                Assert.DoesNotContain(5, ShownIds(host.Screen));
+                Assert.Empty(TestHost.Field<ListView>(host.Screen, "lv_ExaminationList").Items);
+                Assert.NotEqual("Vũ Đức Hải", TestHost.Field<Label>(host.Screen, "lbl_PatienName").Text);
+                Assert.Null(AbstractServiceFactory.getServiceFactory().CreateBusinessServices().SelectPatientById(5, true));
                 Assert.False(Directory.Exists(episodeFolder));
             }
         }

@@ -265,6 +265,9 @@ namespace PatientDocumentManager.Functions.Forms
         private void AddItemExamination(ExaminationEntity entity)
         {
             PatientEntity patient = SelectedPatientEntity();
+            // Only an episode of the selected patient, whose episodes are shown, is added.
+            if (patient == null || entity.PatientID != patient.Id)
+                return;
             ListViewItem listViewItem = null;
             listViewItem = new ListViewItem(entity.Id.ToString());
             listViewItem.SubItems.Add(entity.CreateDate.ToString("dd-MM-yyyy"));
@@ -283,8 +286,7 @@ namespace PatientDocumentManager.Functions.Forms
             else listViewItem.SubItems.Add(" -- -- ");
             listViewItem.Tag = entity;
             // No ReSort here, so a newly saved examination appears at the end until the list is
-            // reloaded. The row is added even when the saved examination belongs to a different
-            // patient than the one shown.
+            // reloaded.
             lv_Examination.Items.Add(listViewItem);
         }
 

@@ -250,7 +250,7 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// A saved episode is added as a new row under the patient who is selected at that moment.
+        /// A saved episode is added as a new row when it belongs to the patient selected at that moment.
         /// </summary>
         private void Monitor_OnSaveExamination(Monitors.Events.DataChangedEvent e)
         {
@@ -293,13 +293,17 @@ namespace PatientDocumentManager.Functions.Forms
                 ExMessageBox.Show(ExceptionTranslator.UnknowException(ex), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
+            // The deleted patient's episodes and name leave the screen: under Mono clearing the
+            // patient list raises no selection change that would empty them.
+            lv_ExaminationList.Items.Clear();
+            lbl_PatienName.Text = "";
             LoadListViewPatient(listPatient);
         }
 
         private void Monitor_OnUpdatePatient(Monitors.Events.DataChangedEvent e)
         {
             // searchClick is forced to true, so the updated patient is searched within the full
-            // list and not only the last 12. It is cleared again before the list is redrawn.
+            // list and not only the last 12. It is cleared again once the list is redrawn.
             searchClick = true;
             ISevicesLib.Factories.AbstractServiceFactory serviceFactory =
                    ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory();
@@ -364,13 +368,13 @@ namespace PatientDocumentManager.Functions.Forms
                 LoadListViewPatient(listSearch);
 
             }
-            searchClick = false;
             // If the event carries a patient, that patient's row is reselected after the list is
             // rebuilt.
             PatientEntity patient = e.Entity as PatientEntity;
             if (patient == null)
                 LoadListViewPatient(listSearch);
             else LoadListViewPatient(listSearch, patient);
+            searchClick = false;
             
         }
 
@@ -494,8 +498,7 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// Same as the single-argument version, but it always trims to 12 entries when there are 12
-        /// or more, whatever the value of searchClick. It selects the row whose Id matches entity.
+        /// Same as the single-argument version, but it selects the row whose Id matches entity.
         /// entity must not be null.
         /// </summary>
         private void LoadListViewPatient(IList<PatientEntity> listPatient, PatientEntity entity)
@@ -504,7 +507,7 @@ namespace PatientDocumentManager.Functions.Forms
             if (listPatient != null && listPatient.Count > 0)
             {
                 ListViewItem item = null;
-                if (listPatient.Count >= 12)
+                if (listPatient.Count >= 12 && !searchClick)
                 {
                     for (int i = listPatient.Count - 12; i < listPatient.Count; i++)
                     {
@@ -967,9 +970,10 @@ namespace PatientDocumentManager.Functions.Forms
         /// <param name="entity"></param>
         private void AddItemExamination(ExaminationEntity entity)
         {
-            // This local value is not used. The new row is added to whatever episode list is on
-            // screen.
+            // Only an episode of the selected patient, whose episodes are shown, is added.
             PatientEntity patientEntity = GetSelectedPatientEntity();
+            if (patientEntity == null || entity.PatientID != patientEntity.Id)
+                return;
             ListViewItem item = new ListViewItem(FunctionCommon.IntIdToString(entity.Id));
             if (entity.StartDate.ToString("dd-MM-yyyy") != "01-01-0001")
                 item.SubItems.Add(entity.StartDate.ToString("dd-MM-yyyy"));
