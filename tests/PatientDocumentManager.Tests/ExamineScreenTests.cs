@@ -221,6 +221,43 @@ namespace PatientDocumentManager.Tests
             }
         }
 
+        private static void ChooseProcedure(Form dialog, string group, string name)
+        {
+            ComboBox groups = TestHost.Field<ComboBox>(dialog, "cbb_Hothuthat");
+            groups.SelectedIndex = groups.FindStringExact(group);
+            ComboBox acts = TestHost.Field<ComboBox>(dialog, "cbb_ParamACt");
+            acts.SelectedIndex = acts.FindStringExact(name);
+        }
+
+        [Fact]
+        public void EachProcedureMadeThroughCreateAnotherHasItsOwnIdSoModifyingOneLeavesTheOther()
+        {
+            using (var host = new TestHost())
+            {
+                Control screen = OpenEpisode(host, 5, 3);
+                host.OnNextDialog(dialog =>
+                {
+                    ChooseProcedure(dialog, "Phẫu thuật - Nhổ răng", "Nhổ răng thường");
+                    TestHost.Field<Button>(dialog, "bt_SaveExamination_Act").PerformClick();
+                    ChooseProcedure(dialog, "Nha khoa điều trị", "Tẩy trắng răng");
+                    host.Reply = DialogResult.No;
+                    TestHost.Field<Button>(dialog, "bt_SaveExamination_Act").PerformClick();
+                });
+                PatientRecordsTests.Click(screen, "bt_AddParamAct");
+                Select(Row(screen, "lv_ParamAct", "TT01"));
+                host.OnNextDialog(dialog =>
+                {
+                    TestHost.Field<TextBox>(dialog, "txtNumberAct").Text = "2";
+                    TestHost.Field<Button>(dialog, "bt_SaveExamination_Act").PerformClick();
+                });
+                Raise(TestHost.Field<ListView>(screen, "lv_ParamAct"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+
+                Assert.Equal(new[] { "LC01", "NR01", "TT01" }, Rows(screen, "lv_ParamAct").Select(i => i.Text).OrderBy(t => t));
+                Assert.Equal("5.000.000", Row(screen, "lv_ParamAct", "TT01").SubItems[6].Text);
+                Assert.Equal("5500000", Text(screen, "txt_Price"));
+            }
+        }
+
         [Fact]
         public void AProcedureIsModifiedByDoubleClickAndDeleted()
         {

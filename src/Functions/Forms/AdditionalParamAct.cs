@@ -850,8 +850,8 @@ namespace PatientDocumentManager.Functions.Forms
         #region Event
         #region btn_Act_Click
         /// <summary>
-        /// Performs and saves. On Yes the form reloads with the same act id, so it stays in its
-        /// current add or edit mode.
+        /// Performs and saves. On Yes the form reloads in its current add or edit mode. In add
+        /// mode it takes the episode's next free act id, so the next act is a new one.
         /// </summary>
         private void bt_Act_Click(object sender, EventArgs e)
         {
@@ -862,6 +862,7 @@ namespace PatientDocumentManager.Functions.Forms
                 if (result == DialogResult.No) this.Close();
                 else
                 {
+                    if (Exame_ActId != 0) Exame_ActId = ExamineManagerForm.NextExame_ActId(this.Examination, Exame_ActId);
                     this.LoadData();
                 }
             }
@@ -878,6 +879,7 @@ namespace PatientDocumentManager.Functions.Forms
                 if (result == DialogResult.No) this.Close();
                 else
                 {
+                    if (Exame_ActId != 0) Exame_ActId = ExamineManagerForm.NextExame_ActId(this.Examination, Exame_ActId);
                     this.LoadData();
                 }
             }

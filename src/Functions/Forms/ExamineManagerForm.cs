@@ -1398,22 +1398,31 @@ namespace PatientDocumentManager.Functions.Forms
             this.lv_ParamAct.SelectedItems[0].Remove();
         }
         private int Exame_ActId = 0;
-        private Examination_ActEntity ExamineType_ParamActToExamination_Act(ExamineType_ParamActEntity entity)
+
+        /// <summary>
+        /// Finds the lowest free local Id above the counter. On a clash the counter is bumped and
+        /// i = -1 restarts the scan from the first act. For example, with existing Ids 1, 2 and 4
+        /// and the counter at 0, it tries 1, then 2, then settles on 3. The scan only ends once a
+        /// full pass finds no clash.
+        /// </summary>
+        internal static int NextExame_ActId(ExaminationEntity examination, int Exame_ActId)
         {
-            Examination_ActEntity act = new Examination_ActEntity();
             Exame_ActId++;
-            // Finds the lowest free local Id above the current counter. On a clash the counter is
-            // bumped and i = -1 restarts the scan from the first act. For example, with existing
-            // Ids 1, 2 and 4 and the counter at 0, it tries 1, then 2, then settles on 3. The scan
-            // only ends once a full pass finds no clash.
-            for (int i = 0; i < this.Examination.FKtbExamination_Act.Count; i++)
+            for (int i = 0; i < examination.FKtbExamination_Act.Count; i++)
             {
-                if (this.Examination.FKtbExamination_Act[i].Id == Exame_ActId)
+                if (examination.FKtbExamination_Act[i].Id == Exame_ActId)
                 {
                     Exame_ActId++;
                     i = -1;
                 }
             }
+            return Exame_ActId;
+        }
+
+        private Examination_ActEntity ExamineType_ParamActToExamination_Act(ExamineType_ParamActEntity entity)
+        {
+            Examination_ActEntity act = new Examination_ActEntity();
+            Exame_ActId = NextExame_ActId(this.Examination, Exame_ActId);
 
 
             act.Id = Exame_ActId;
@@ -2416,18 +2425,9 @@ namespace PatientDocumentManager.Functions.Forms
         {
             if (this.Examination != null)
             {
-                Exame_ActId++;
-                // Same free-Id search as in ExamineType_ParamActToExamination_Act. The chosen Id
-                // is handed to the add dialog, so a new act never reuses an Id already in this
-                // episode.
-                for (int i = 0; i < this.Examination.FKtbExamination_Act.Count; i++)
-                {
-                    if (this.Examination.FKtbExamination_Act[i].Id == Exame_ActId)
-                    {
-                        Exame_ActId++;
-                        i = -1;
-                    }
-                }
+                // The free Id is handed to the add dialog, so a new act never reuses an Id
+                // already in this episode.
+                Exame_ActId = NextExame_ActId(this.Examination, Exame_ActId);
 
                 base.Module.Show(typeof(AdditionalParamAct), new Object[] { Examination, null, Exame_ActId, list_Materials_Quantity, true });
             }
