@@ -77,6 +77,14 @@ namespace PatientDocumentManager.Tests
             control.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
 
+        private static void ChooseProcedure(Form dialog, string group, string name)
+        {
+            ComboBox groups = TestHost.Field<ComboBox>(dialog, "cbb_Hothuthat");
+            groups.SelectedIndex = groups.FindStringExact(group);
+            ComboBox acts = TestHost.Field<ComboBox>(dialog, "cbb_ParamACt");
+            acts.SelectedIndex = acts.FindStringExact(name);
+        }
+
         private static void Select(ListViewItem item)
         {
             item.ListView.SelectedItems.Clear();
@@ -182,10 +190,7 @@ namespace PatientDocumentManager.Tests
                 host.OnNextDialog(dialog =>
                 {
                     Assert.IsType<AdditionalParamAct>(dialog);
-                    ComboBox group = TestHost.Field<ComboBox>(dialog, "cbb_Hothuthat");
-                    group.SelectedIndex = group.FindStringExact("Phẫu thuật - Nhổ răng");
-                    ComboBox act = TestHost.Field<ComboBox>(dialog, "cbb_ParamACt");
-                    act.SelectedIndex = act.FindStringExact("Nhổ răng thường");
+                    ChooseProcedure(dialog, "Phẫu thuật - Nhổ răng", "Nhổ răng thường");
                     Control teeth = TestHost.Field<Control>(dialog, "setOfTeeth");
                     foreach (CheckBox tooth in teeth.Controls.OfType<CheckBox>().Where(t => (int)t.Tag == 14 || (int)t.Tag == 3))
                         tooth.Checked = true;
@@ -219,14 +224,6 @@ namespace PatientDocumentManager.Tests
                     added.FKtbActMaterialstbExaminationAct.Select(m => m.Material.MaterialsName + ":" + m.Quantity).OrderBy(t => t));
                 Assert.Equal("800000", Text(screen, "txt_Price"));
             }
-        }
-
-        private static void ChooseProcedure(Form dialog, string group, string name)
-        {
-            ComboBox groups = TestHost.Field<ComboBox>(dialog, "cbb_Hothuthat");
-            groups.SelectedIndex = groups.FindStringExact(group);
-            ComboBox acts = TestHost.Field<ComboBox>(dialog, "cbb_ParamACt");
-            acts.SelectedIndex = acts.FindStringExact(name);
         }
 
         [Fact]
