@@ -199,6 +199,7 @@ namespace PatientDocumentManager.Tests
                 TestHost.Field<TabControl>(host.Screen, "tabControl1").SelectedIndex = 3;
                 ListView prescriptions = TestHost.Field<ListView>(host.Screen, "lv_Prescription");
                 var texts = new List<string[][]>();
+                int released = 0;
                 foreach (string button in new[] { "bt_Print", "bt_SaveAndPrint" })
                 {
                     host.OnNextDialog(form =>
@@ -208,6 +209,7 @@ namespace PatientDocumentManager.Tests
                             texts.Add(Rows(report, "Prescription"));
                             texts.Add(Rows(report, "Patient"));
                             texts.Add(Rows(report, "Examination"));
+                            ((ReportDocument)Viewer(report).ReportSource).Disposed += (s, e) => released++;
                         });
                         TestHost.Field<Button>(form, button).PerformClick();
                     });
@@ -216,6 +218,7 @@ namespace PatientDocumentManager.Tests
                 }
 
                 Assert.Equal(6, texts.Count);
+                Assert.Equal(2, released);
                 Assert.Equal(new[] { "1", "Paracetamol 500mg", "Uống", "6", "Khi đau uống 1 viên, cách nhau 4-6 giờ", "Viên" }, texts[0].Single());
                 Assert.Equal("Lê Hoàng Cường", texts[1][0][0]);
                 Assert.Equal(new[] { "Nguyễn Thị Lan", "Giảm đau sau trám" }, texts[2][0].Skip(4).Take(2));

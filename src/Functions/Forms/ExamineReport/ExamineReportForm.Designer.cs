@@ -10,6 +10,11 @@ namespace PatientDocumentManager.Functions.Forms.ExamineReport
             {
                 components.Dispose();
             }
+            // The report document that Load bound to the viewer is released with the form.
+            if (disposing && crw_Examine.ReportSource is System.IDisposable)
+            {
+                ((System.IDisposable)crw_Examine.ReportSource).Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -32,6 +32,11 @@ namespace PatientDocumentManager.Functions.Forms.PrescriptionReport
             {
                 components.Dispose();
             }
+            // The report document that Load bound to the viewer is released with the form.
+            if (disposing && rptViewPrescription.ReportSource is IDisposable)
+            {
+                ((IDisposable)rptViewPrescription.ReportSource).Dispose();
+            }
             base.Dispose(disposing);
         }
 
