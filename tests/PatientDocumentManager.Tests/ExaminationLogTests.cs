@@ -51,11 +51,17 @@ namespace PatientDocumentManager.Tests
             TestHost.Field<Button>(log, "bt_Search").PerformClick();
         }
 
-        private static void ChoosePatient(Control log, int id)
+        /// <summary>Selects the patient's row without choosing it, so the episodes shown stay.</summary>
+        private static void SelectPatientRow(Control log, int id)
         {
             ListView patients = TestHost.Field<ListView>(log, "lv_Patient");
             patients.SelectedItems.Clear();
             patients.Items.Cast<ListViewItem>().First(i => ((PatientEntity)i.Tag).Id == id).Selected = true;
+        }
+
+        private static void ChoosePatient(Control log, int id)
+        {
+            SelectPatientRow(log, id);
             TestHost.Field<Button>(log, "bt_Select").PerformClick();
         }
 
@@ -162,6 +168,34 @@ namespace PatientDocumentManager.Tests
 
                 Assert.Equal(2, EpisodeIds(log).Length);
                 Assert.Equal(episode.Id, ((ExaminationEntity)recordsEpisodes.Items.Cast<ListViewItem>().Single().Tag).Id);
+
+                // Patient 4's row is only selected, so patient 3's episodes stay shown.
+                SelectPatientRow(log, 4);
+                AddEpisode(host, log, dialog => TestHost.Field<Button>(dialog, "bt_Save").PerformClick());
+                Assert.Equal(2, EpisodeIds(log).Length);
+                Assert.Equal(2, Services.SelectExaminationByPatient(4, true).Count);
+            }
+        }
+
+        [Fact]
+        public void AFailedEpisodeSaveKeepsTheDialogOpenAndBooksNoAppointment()
+        {
+            using (var host = new TestHost())
+            {
+                Control log = OpenLog(host);
+                ChoosePatient(log, 5);
+                Monitors.DataMonitor.Current.OnSaveExamination += e => { throw new AppcationExceptions.CommonException("Mất kết nối cơ sở dữ liệu"); };
+                bool open = false;
+                AddEpisode(host, log, dialog =>
+                {
+                    TestHost.Field<DayView>(dialog, "dv_Examination").SelectRange(Day.AddHours(10), Day.AddHours(10.5));
+                    TestHost.Field<Button>(dialog, "bt_Save").PerformClick();
+                    open = dialog.Visible;
+                });
+
+                Assert.True(open);
+                Assert.Equal("Mất kết nối cơ sở dữ liệu", host.Messages.Last());
+                Assert.Empty(Services.SelectAppointmentByEmployeeId(1).Where(a => a.StartTime.Date == Day));
             }
         }
 

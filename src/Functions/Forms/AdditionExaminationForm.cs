@@ -164,8 +164,8 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// Rebuilds the calendar list from scratch, so entries from the previously chosen doctor
         /// are dropped. Null entries are skipped. A missing doctor or patient is fetched by id, and
-        /// each fetch shows its own error box and returns null on failure. Appointments are locked
-        /// so the calendar can't move them.
+        /// each fetch shows its own error box and returns null on failure; the title then has no
+        /// line for it. Appointments are locked so the calendar can't move them.
         /// </summary>
         private void LoadAppointments(IList<AppointmentEntity> listAppointmentEntity)
         {
@@ -195,7 +195,7 @@ namespace PatientDocumentManager.Functions.Forms
                 }
                 app.StartDate = listAppointmentEntity[i].StartTime;
                 app.EndDate = listAppointmentEntity[i].EndTime;
-                app.Title = "Bác sỹ: " + listAppointmentEntity[i].Doctor.FullName + "\r\n";
+                app.Title = listAppointmentEntity[i].Doctor != null ? "Bác sỹ: " + listAppointmentEntity[i].Doctor.FullName + "\r\n" : "";
                 if (listAppointmentEntity[i].Patient != null)
                 {
                     app.Title += "Bệnh nhân :" + listAppointmentEntity[i].Patient.FullName + "\r\n";
@@ -355,10 +355,10 @@ namespace PatientDocumentManager.Functions.Forms
 
         /// <summary>
         /// When booking, the examination is dated by the appointment day, otherwise by the current
-        /// moment. Errors are shown and swallowed here, so the caller still goes on to the
-        /// appointment step and closes the form.
+        /// moment. Errors are shown here and give false, so the caller saves no appointment and
+        /// keeps the form open.
         /// </summary>
-        private void SaveExamination(IBusinessServices businessService)
+        private bool SaveExamination(IBusinessServices businessService)
         {
             ExaminationEntity entity = new ExaminationEntity();
             entity.PatientID = patientEntity.Id;
@@ -371,6 +371,7 @@ namespace PatientDocumentManager.Functions.Forms
             try
             {
                 businessService.SaveExamination(entity);
+                return true;
             }
             catch (CommonException ex)
             {
@@ -382,6 +383,7 @@ namespace PatientDocumentManager.Functions.Forms
                 ExMessageBox.Show(ExceptionTranslator.UnknowException(ex), "Đa Khoa Số",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            return false;
         }
 
         /// <summary>
@@ -404,7 +406,8 @@ namespace PatientDocumentManager.Functions.Forms
 
         /// <summary>
         /// Order: validate, confirm, save the examination, then the appointment, then close.
-        /// Answering No leaves the form open with its inputs unchanged.
+        /// Answering No, or a failed examination save, leaves the form open with its inputs
+        /// unchanged.
         /// </summary>
         private void SaveExamination()
         {
@@ -445,7 +448,8 @@ namespace PatientDocumentManager.Functions.Forms
             {
                 try
                 {
-                    SaveExamination(businessService);
+                    if (!SaveExamination(businessService))
+                        return;
                     if (cb_Appoment.Checked)
                     {
                         SaveAppointment(businessService);
@@ -644,6 +648,7 @@ namespace PatientDocumentManager.Functions.Forms
 
         private void dtp_FromDate_ValueChanged(object sender, EventArgs e)
         {
+            if (!dtp_FromDate.Value.HasValue) return;
             dv_Examination.StartDate = dtp_FromDate.Value.Value.Date;
         }
 

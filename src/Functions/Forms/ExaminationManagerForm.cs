@@ -18,11 +18,14 @@ namespace PatientDocumentManager.Functions.Forms
     public partial class ExaminationManagerForm : BaseForm
     {
         /// <summary>
-        /// Full patient list from the last LoadAllPatient call. SearchPatient always filters this
-        /// cached copy, not the grid, so a search never needs a server round trip and clearing all
-        /// fields restores every patient.
+        /// Full patient list from the last LoadAllPatient call that succeeded (empty until one
+        /// does). SearchPatient always filters this cached copy, not the grid, so a search never
+        /// needs a server round trip and clearing all fields restores every patient.
         /// </summary>
-        private IList<PatientEntity> listPatient = null;
+        private IList<PatientEntity> listPatient = new List<PatientEntity>();
+
+        /// <summary>The patient whose episodes lv_Examination shows (null until one is chosen).</summary>
+        private PatientEntity shownPatient = null;
 
         public ExaminationManagerForm()
         {
@@ -221,6 +224,7 @@ namespace PatientDocumentManager.Functions.Forms
         private void LoadExamination(IList<ExaminationEntity> listExamination, PatientEntity patient)
         {
             lv_Examination.Items.Clear();
+            shownPatient = patient;
             ListViewItem listViewItem = null;
             for (int i = 0; i < listExamination.Count; i++)
             {
@@ -264,8 +268,9 @@ namespace PatientDocumentManager.Functions.Forms
 
         private void AddItemExamination(ExaminationEntity entity)
         {
-            PatientEntity patient = SelectedPatientEntity();
-            // Only an episode of the selected patient, whose episodes are shown, is added.
+            PatientEntity patient = shownPatient;
+            // Only an episode of the patient whose episodes are shown is added, whichever patient
+            // row is selected.
             if (patient == null || entity.PatientID != patient.Id)
                 return;
             ListViewItem listViewItem = null;
