@@ -179,8 +179,8 @@ namespace PatientDocumentManager.Tests
 
                 Assert.Equal(new[] { "Bạn muốn xóa hồ sơ bệnh nhân này?", "Bạn muốn xóa hồ sơ bệnh nhân này?" }, host.Messages);
                 Assert.DoesNotContain(5, ShownIds(host.Screen));
-                Assert.Empty(TestHost.Field<ListView>(host.Screen, "lv_ExaminationList").Items);
-                Assert.NotEqual("Vũ Đức Hải", TestHost.Field<Label>(host.Screen, "lbl_PatienName").Text);
+                Assert.Equal(new[] { "000001" }, TestHost.Field<ListView>(host.Screen, "lv_ExaminationList").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal("Lê Hoàng Cường", TestHost.Field<Label>(host.Screen, "lbl_PatienName").Text);
                 Assert.Null(AbstractServiceFactory.getServiceFactory().CreateBusinessServices().SelectPatientById(5, true));
                 Assert.False(Directory.Exists(episodeFolder));
             }
@@ -212,6 +212,33 @@ namespace PatientDocumentManager.Tests
 
                 Assert.IsType<ExamineManagerForm>(host.Screen);
                 Assert.Equal(4, TestHost.Field<ExaminationEntity>(host.Screen, "Examination").Id);
+            }
+        }
+
+        [Fact]
+        public void SavingAnEpisodeWhileAnotherOfItsPatientIsSelectedHereUpdatesOnlyItsOwnRow()
+        {
+            using (var host = new TestHost())
+            {
+                SelectPatient(host.Screen, 5);
+                ListView episodes = TestHost.Field<ListView>(host.Screen, "lv_ExaminationList");
+                ListViewItem first = episodes.Items.Cast<ListViewItem>().Single(i => ((ExaminationEntity)i.Tag).Id == 2);
+                ListViewItem second = episodes.Items.Cast<ListViewItem>().Single(i => ((ExaminationEntity)i.Tag).Id == 3);
+                string secondNote = second.SubItems[3].Text;
+                first.Selected = true;
+                Click(host.Screen, "bt_ModifyExame");
+                host.Frame.Module.activeWithFunction("MD_02_01");
+                episodes.SelectedItems.Clear();
+                second.Selected = true;
+                host.Frame.Module.activeWithFunction("MD_02_02");
+
+                TestHost.Field<TextBox>(host.Screen, "txt_Node").Text = "Tái khám sau 1 tuần";
+                Click(host.Screen, "bt_SaveExamination");
+
+                Assert.IsType<PatientManagerForm>(host.Screen);
+                Assert.Equal("Tái khám sau 1 tuần", first.SubItems[3].Text);
+                Assert.Equal(secondNote, second.SubItems[3].Text);
+                Assert.Empty(host.Messages);
             }
         }
 

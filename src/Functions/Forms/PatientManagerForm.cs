@@ -236,17 +236,22 @@ namespace PatientDocumentManager.Functions.Forms
             if (examEntity == null)
                 return;
 
-            // The update is applied to the selected row, not to the row whose Id matches the
-            // entity. The selection must not change while an episode is being edited.
-            ListViewItem item = (ListViewItem)lv_ExaminationList.SelectedItems[0];
-            
-            // Thông tin cụ thể
+            // The update is applied to the row whose Id matches the entity, as the delete handler
+            // does: another row or none may be selected here. Without such a row nothing changes.
+            foreach (ListViewItem item in lv_ExaminationList.Items)
+            {
+                if ((item.Tag as ExaminationEntity).Id != examEntity.Id)
+                    continue;
 
-            if (examEntity.StartDate.ToString("dd-MM-yyyy") != "01-01-0001")
-                item.SubItems[1].Text = examEntity.StartDate.ToString("dd-MM-yyyy");
-            if (examEntity.EndDate.ToString("dd-MM-yyyy") != "01-01-0001")
-                item.SubItems[2].Text = examEntity.EndDate.ToString("dd-MM-yyyy");
-            item.SubItems[3].Text = examEntity.Reduce;
+                // Thông tin cụ thể
+
+                if (examEntity.StartDate.ToString("dd-MM-yyyy") != "01-01-0001")
+                    item.SubItems[1].Text = examEntity.StartDate.ToString("dd-MM-yyyy");
+                if (examEntity.EndDate.ToString("dd-MM-yyyy") != "01-01-0001")
+                    item.SubItems[2].Text = examEntity.EndDate.ToString("dd-MM-yyyy");
+                item.SubItems[3].Text = examEntity.Reduce;
+                return;
+            }
         }
 
         /// <summary>
@@ -446,8 +451,8 @@ namespace PatientDocumentManager.Functions.Forms
                         item.SubItems.Add(listPatient[i].Phone);
                         item.SubItems.Add(listPatient[i].MobiPhone);
                         item.Tag = listPatient[i];
-                        // Only the entry at index 0 of the list passed in is preselected.
-                        if (i == 0)
+                        // Only the first entry shown is preselected.
+                        if (i == listPatient.Count - 12)
                         {
                             item.Selected = true;
                         }
@@ -940,8 +945,9 @@ namespace PatientDocumentManager.Functions.Forms
                     this.Module.Show(typeof(ExamineManagerForm), f_arg);
 
                 }
-                catch 
+                catch (Exception ex)
                 {
+                    ExMessageBox.Show(ExceptionTranslator.UnknowException(ex), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }
@@ -985,7 +991,7 @@ namespace PatientDocumentManager.Functions.Forms
             else item.SubItems.Add("");
             item.SubItems.Add(entity.Reduce);
             item.Tag = entity;
-            // The new row is selected so that the update and delete handlers act on it next.
+            // The new row is selected.
             item.Selected = true;
             lv_ExaminationList.Items.Add(item);
             lv_ExaminationList.ReSort();
@@ -1154,7 +1160,7 @@ namespace PatientDocumentManager.Functions.Forms
                         if (result.ToString() == "Yes")
                         {
                             // The row is not removed here. The monitor's delete-examination event
-                            // removes the selected row.
+                            // removes the deleted episode's row.
                             businessServices.DeleteExamination(examination);
                         }
                     }
@@ -1292,8 +1298,8 @@ namespace PatientDocumentManager.Functions.Forms
                 if (!Directory.Exists(folder))
                     return;
                 // Only the files inside the direct subfolders are deleted, and then those
-                // subfolders themselves. Files lying directly in the folder are not touched. A
-                // subfolder that still contains further folders makes Directory.Delete throw.
+                // subfolders themselves with whatever they still hold. Files lying directly in the
+                // folder are not touched. A file that cannot be deleted is reported.
                 string[] subFolder = Directory.GetDirectories(folder);
                 for (int i = 0; i < subFolder.Length; i++)
                 {
@@ -1302,11 +1308,14 @@ namespace PatientDocumentManager.Functions.Forms
                     {
                         File.Delete(allFile[j]);
                     }
-                    Directory.Delete(subFolder[i]);
+                    Directory.Delete(subFolder[i], true);
 
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ExMessageBox.Show(ExceptionTranslator.UnknowException(ex), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private bool getDocumentServerPath()
@@ -1358,18 +1367,20 @@ namespace PatientDocumentManager.Functions.Forms
             string shareName = "Document_nks";
             // Queries WMI Win32_Share for the share name. The first match's Path is returned, and
             // "" is returned when no share exists.
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_Share where Name = '" + shareName + "'");
-            ManagementObjectCollection devices = searcher.Get();
-            if (devices.Count == 0)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_Share where Name = '" + shareName + "'"))
+            using (ManagementObjectCollection devices = searcher.Get())
             {
-                Console.WriteLine("Share name '{0}' not recognized", shareName);
-            }
-            else
-            {
-                foreach (ManagementObject obj in devices)
+                if (devices.Count == 0)
                 {
-                    path = shareName.Replace(shareName, String.Format("{0}", obj["Path"]));
-                    return path;
+                    Console.WriteLine("Share name '{0}' not recognized", shareName);
+                }
+                else
+                {
+                    foreach (ManagementObject obj in devices)
+                    {
+                        path = shareName.Replace(shareName, String.Format("{0}", obj["Path"]));
+                        return path;
+                    }
                 }
             }
 
