@@ -512,5 +512,134 @@ namespace PatientDocumentManager.Tests
                 Assert.IsType<PatientManagerForm>(host.Screen);
             }
         }
+
+        [Fact]
+        public void AProcedureEditTheUserMayNotMakeIsNotReportedAsSaved()
+        {
+            using (var host = new TestHost())
+            {
+                host.Frame.getUser().Group.GroupState = 3;
+                host.Frame.getUser().Employee = Services.SelectEmployeeById(5);
+                Control screen = OpenEpisode(host, 5, 3);
+                Select(Row(screen, "lv_ParamAct", "LC01"));
+                host.OnNextDialog(dialog =>
+                {
+                    ComboBox doctor = TestHost.Field<ComboBox>(dialog, "cbb_Doctor");
+                    doctor.SelectedIndex = doctor.FindStringExact("Trần Văn Hùng");
+                    TestHost.Field<Button>(dialog, "bt_SaveExamination_Act").PerformClick();
+                });
+                Raise(TestHost.Field<ListView>(screen, "lv_ParamAct"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+
+                Assert.StartsWith("Bạn không có quyền sửa thủ thuật này", host.Messages.Last());
+            }
+        }
+
+        [Fact]
+        public void ATemplateMaterialRaisedWithinStockIsSaved()
+        {
+            using (var host = new TestHost())
+            {
+                Control screen = OpenEpisode(host, 5, 3);
+                string refusal = "";
+                host.OnNextDialog(dialog =>
+                {
+                    ChooseProcedure(dialog, "Nha khoa điều trị", "Trám răng Composite");
+                    EditCell(TestHost.Field<ListView>(dialog, "lv_Materials"), Row(dialog, "lv_Materials", "Composite trám răng"), 1, "30");
+                    host.Reply = DialogResult.No;
+                    refusal = PlainMessageIfAny(() => TestHost.Field<Button>(dialog, "bt_SaveExamination_Act").PerformClick());
+                });
+                PatientRecordsTests.Click(screen, "bt_AddParamAct");
+
+                Assert.Null(refusal);
+                Examination_ActEntity added = (Examination_ActEntity)Row(screen, "lv_ParamAct", "TR01").Tag;
+                Assert.Equal(30, added.FKtbActMaterialstbExaminationAct.Single(m => m.Material.Id == 4).Quantity);
+            }
+        }
+
+        [Fact]
+        public void CancelUndoesMaterialQuantityEditsMadeSinceTheDialogOpenedOrLastSaved()
+        {
+            using (var host = new TestHost())
+            {
+                Control screen = OpenEpisode(host, 3, 1);
+                Select(Row(screen, "lv_ParamAct", "XQ01"));
+                Examination_ActEntity act = (Examination_ActEntity)Row(screen, "lv_ParamAct", "XQ01").Tag;
+                Func<int> film = () => act.FKtbActMaterialstbExaminationAct.Single(m => m.Material.Id == 6).Quantity;
+                Action<Form, string> editFilm = (dialog, quantity) => EditCell(TestHost.Field<ListView>(dialog, "lv_Materials"), Row(dialog, "lv_Materials", "Phim X-quang răng"), 1, quantity);
+                host.OnNextDialog(dialog =>
+                {
+                    editFilm(dialog, "3");
+                    TestHost.Field<Button>(dialog, "bt_Cancel").PerformClick();
+                });
+                Raise(TestHost.Field<ListView>(screen, "lv_ParamAct"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                Assert.Equal(1, film());
+
+                host.OnNextDialog(dialog =>
+                {
+                    editFilm(dialog, "3");
+                    TestHost.Field<Button>(dialog, "bt_SaveExamination_Act").PerformClick();
+                    editFilm(dialog, "5");
+                    TestHost.Field<Button>(dialog, "bt_Cancel").PerformClick();
+                });
+                Raise(TestHost.Field<ListView>(screen, "lv_ParamAct"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                Assert.Equal(3, film());
+            }
+        }
+
+        [Fact]
+        public void APrescriptionThatFailsToSaveIsNotPrintedOrClosedAndCancelKeepsItsStoredLines()
+        {
+            using (var host = new TestHost())
+            {
+                Control screen = OpenEpisode(host, 3, 1);
+                TestHost.Field<TabControl>(screen, "tabControl1").SelectedIndex = 3;
+                var stillOpen = new List<bool>();
+                Action<Form, string, string> saveAndPrintWithoutQuantity = (dialog, template, code) =>
+                {
+                    ComboBox templates = TestHost.Field<ComboBox>(dialog, "cbb_ParamPrescription");
+                    templates.SelectedIndex = templates.FindStringExact(template);
+                    EditCell(TestHost.Field<ListView>(dialog, "lv_MedicineOfPrescription"), Row(dialog, "lv_MedicineOfPrescription", code), 3, "");
+                    TestHost.Field<Button>(dialog, "bt_SaveAndPrint").PerformClick();
+                    stillOpen.Add(dialog.Visible);
+                };
+                host.OnNextDialog(dialog => saveAndPrintWithoutQuantity(dialog, "DM02 - Viêm lợi", "MET250"));
+                PatientRecordsTests.Click(screen, "bt_AddPrescription");
+
+                Select(Rows(screen, "lv_Prescription").Single());
+                host.OnNextDialog(dialog =>
+                {
+                    saveAndPrintWithoutQuantity(dialog, "DM01 - Sau nhổ răng", "AMO500");
+                    TestHost.Field<Button>(dialog, "bt_Cancel").PerformClick();
+                });
+                Raise(TestHost.Field<ListView>(screen, "lv_Prescription"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+
+                Assert.Equal(new[] { true, true }, stillOpen);
+                Assert.Equal(new[] { "PARA500:6" }, Services.SelectPre_DetailByPre(new PrescriptionEntity { Id = 1 }).Select(d => d.Medicine.MedicineCode + ":" + d.Quantity));
+            }
+        }
+
+        /// <summary>Runs the action; returns the text of a plain MessageBox it shows (closing it), else null.</summary>
+        private static string PlainMessageIfAny(Action action)
+        {
+            string text = null;
+            EventHandler idle = (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm" && f.Visible);
+                if (box == null)
+                    return;
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                box.Close();
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            return text;
+        }
     }
 }

@@ -91,6 +91,11 @@ namespace PatientDocumentManager.Functions.Forms
         private IList<ParamPrescriptionEntity> ParamPrescription_List = new List<ParamPrescriptionEntity>();
         private IList<Prescription_DetailEntity> Prescription_Detail_List = new List<Prescription_DetailEntity>();
         private IList<MedicineEntity> Medicine_List = new List<MedicineEntity>();
+        /// <summary>
+        /// Lines a chosen template replaced. They are deleted through the service only when the
+        /// prescription is updated, so a cancelled dialog keeps them.
+        /// </summary>
+        private IList<Prescription_DetailEntity> ReplacedDetail_List = new List<Prescription_DetailEntity>();
         private PatientEntity patient_entity = null;
         /// <summary>
         /// Passed to FormState, where true means editable, not read-only. Default true leaves the
@@ -101,6 +106,9 @@ namespace PatientDocumentManager.Functions.Forms
         /// Diagnosis text passed through unchanged to the print form on Save-and-Print.
         /// </summary>
         private string strChanDoan = "";
+        // One editor each for the quantity and direction cells, added to the form on first use.
+        private NumEdit quantityEditor = new NumEdit();
+        private TextBox directionEditor = new TextBox();
 
         protected override void Dispose(bool disposing)
         {
@@ -1116,7 +1124,7 @@ namespace PatientDocumentManager.Functions.Forms
             return maxID + 1;
         }
         /// <summary>
-        /// Returns false only when the list is empty. On success the dialog is closed.
+        /// Returns false when the list is empty or the insert fails. On success the dialog is closed.
         /// </summary>
         public bool InsertPrescription()
         {
@@ -1173,10 +1181,12 @@ namespace PatientDocumentManager.Functions.Forms
             catch (CommonException ex)
             {
                 ExMessageBox.Show(ExceptionTranslator.Translate(ex), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
             catch (Exception unknowEx)
             {
                 ExMessageBox.Show(ExceptionTranslator.UnknowException(unknowEx), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
 
             return true;
@@ -1184,7 +1194,8 @@ namespace PatientDocumentManager.Functions.Forms
 
         /// <summary>
         /// Writes form values back into prescription_entity itself, so the caller's object changes
-        /// too. The new line list replaces the old one before the service update.
+        /// too. The new line list replaces the old one before the service update. Returns false when
+        /// the list is empty or the update fails.
         /// </summary>
         public bool UpdatePrescription()
         {
@@ -1220,6 +1231,8 @@ namespace PatientDocumentManager.Functions.Forms
                     preDetailList.Add(prescriptionDetail);
                 }
                 prescription_entity.FKtbPrescriptionDetailtbPrescription = preDetailList;
+                for (int i = 0; i < ReplacedDetail_List.Count; i++)
+                    bServi.DeletePrescription_Detail(ReplacedDetail_List[i]);
                 bServi.UpdatePrescription(prescription_entity);
                 this.presAfterInorUp_entity = prescription_entity;
 
@@ -1229,10 +1242,12 @@ namespace PatientDocumentManager.Functions.Forms
             catch (CommonException ex)
             {
                 ExMessageBox.Show(ExceptionTranslator.Translate(ex), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
             catch (Exception unknowEx)
             {
                 ExMessageBox.Show(ExceptionTranslator.UnknowException(unknowEx), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
             return true;
         }
@@ -1359,9 +1374,9 @@ namespace PatientDocumentManager.Functions.Forms
                     for (int i = 0; i < this.lv_MedicineOfPrescription.Items.Count; i++)
                     {
                         Prescription_DetailEntity preDetail = this.lv_MedicineOfPrescription.Items[i].Tag as Prescription_DetailEntity;
-                        // Each current line is deleted through the service before the template
-                        // loads. Lines that were never saved are passed in as well.
-                        bServi.DeletePrescription_Detail(preDetail);
+                        // Each current line is kept for deletion when the prescription is updated.
+                        // Lines that were never saved are kept as well.
+                        ReplacedDetail_List.Add(preDetail);
                     }
                     // Value 0 belongs to the blank entry; other values are template Ids.
                     int paramID = Convert.ToInt32(cbb_ParamPrescription.SelectedValue);
@@ -1384,21 +1399,19 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// Only quantity (column 3) and directions (column 4) can be edited in place. Quantity uses
         /// a numeric editor. Each editor is added to the form's Controls so it can be positioned
-        /// over the cell.
+        /// over the cell; one already there is not added twice.
         /// </summary>
         private void lv_MedicineOfPrescription_SubItemClicked(object sender, ListViewSorter.SubItemEventArgs e)
         {
             if (e.SubItem == 3)
             {
-                NumEdit editor = new NumEdit();
-                this.Controls.Add(editor);
-                lv_MedicineOfPrescription.StartEditing((Control)editor, e.Item, e.SubItem);
+                this.Controls.Add(quantityEditor);
+                lv_MedicineOfPrescription.StartEditing((Control)quantityEditor, e.Item, e.SubItem);
             }
             if (e.SubItem == 4)
             {
-                TextBox txtBox = new TextBox();
-                this.Controls.Add(txtBox);
-                lv_MedicineOfPrescription.StartEditing((Control)txtBox, e.Item, e.SubItem);
+                this.Controls.Add(directionEditor);
+                lv_MedicineOfPrescription.StartEditing((Control)directionEditor, e.Item, e.SubItem);
             }
         }
 

@@ -35,6 +35,8 @@ namespace PatientDocumentManager.Functions.Forms
         //Biến flag cho form Read Only
         private bool readOnly = true;
         private decimal tempGiaThuThuat = 0;
+        // One quantity editor for the used-materials list, added to the form on first use.
+        private ControlNumberEdit quantityEditor = new ControlNumberEdit();
         
         /// <summary>
         /// Designer-only constructor. It loads no examination, so LoadData must not run on a dialog
@@ -64,9 +66,10 @@ namespace PatientDocumentManager.Functions.Forms
                 {
                     for (int i = 0; i < this.Examination_Act.FKtbActMaterialstbExaminationAct.Count; i++)
                     {
-                        // Snapshot of the act's materials. Closing puts this set back into the
-                        // act, so material edits made in the dialog are undone on cancel.
-                        ListAct_Materials.Add((Act_MaterialsEntity)this.Examination_Act.FKtbActMaterialstbExaminationAct[i]);
+                        // Copies of the act's materials. Closing puts this set back into the
+                        // act, so material edits made in the dialog, quantities too, are undone
+                        // on cancel.
+                        ListAct_Materials.Add(CopyAct_Materials(this.Examination_Act.FKtbActMaterialstbExaminationAct[i]));
                     }                                        
                 }
                 this.Text = "Sửa thủ thuật";
@@ -74,7 +77,8 @@ namespace PatientDocumentManager.Functions.Forms
             Exame_ActId = _Exame_ActId;
             list_Materials = _list_Materials;
             // Separate copies, not references. SetQuantityMaterials changes Quantity on the shared
-            // entities, and Closing needs the values as they were when the dialog opened.
+            // entities, and Closing needs the values as they were when the dialog opened or the act
+            // was last saved.
             list_Materials_temp = new List<MaterialsEntity>();
             if (_list_Materials != null)
             {
@@ -129,6 +133,18 @@ namespace PatientDocumentManager.Functions.Forms
             IBusinessServices iBusinessService = abstractServiceFactory.CreateBusinessServices();
 
             return iBusinessService;
+        }
+
+        private Act_MaterialsEntity CopyAct_Materials(Act_MaterialsEntity entity)
+        {
+            Act_MaterialsEntity copy = new Act_MaterialsEntity();
+            copy.Id = entity.Id;
+            copy.Examination_Act = entity.Examination_Act;
+            copy.Material = entity.Material;
+            copy.Quantity = entity.Quantity;
+            copy.Description = entity.Description;
+            copy.Kt = entity.Kt;
+            return copy;
         }
 
         /// <summary>
@@ -605,9 +621,8 @@ namespace PatientDocumentManager.Functions.Forms
             if (this.lv_Materials.SelectedItems.Count > 0) this.lv_Materials.SelectedItems.Clear();
             item.Selected = true;
             this.lv_Materials.Items.Add(item);
-            ControlNumberEdit control = new ControlNumberEdit();
-            this.Controls.Add(control);
-            this.lv_Materials.StartEditing(control, item, 1);
+            this.Controls.Add(quantityEditor);
+            this.lv_Materials.StartEditing(quantityEditor, item, 1);
         }
         #endregion
         #endregion
@@ -669,8 +684,8 @@ namespace PatientDocumentManager.Functions.Forms
         #region Save Exam_Act
         /// <summary>
         /// stateAct true marks the act performed (State 1). False keeps the current state. Returns
-        /// false only for failed discount or material checks. After those pass it returns true,
-        /// also when the service call throws or the permission message is shown.
+        /// false for failed discount or material checks, when the permission message is shown and
+        /// when the service call throws. On success a later cancel goes back to the saved state.
         /// </summary>
         private bool SaveExaminination_Act(bool stateAct)
         {
@@ -822,6 +837,7 @@ namespace PatientDocumentManager.Functions.Forms
                     if (this.cbb_Doctor.Text != entity.Doctor.FullName && this.Module.Mainframe.getUser().Group.GroupState != 1)
                     {
                         SupportLibrary.Forms.ExMessageBox.Show("Bạn không có quyền sửa thủ thuật này vì thủ thủ thuật này được tạo bởi bác sĩ " + cbb_Doctor.Text, global::PatientDocumentManager.Commons.Constants.MESSAGE_CAPTION);
+                        return false;
                     }
                     else
                     {
@@ -835,6 +851,7 @@ namespace PatientDocumentManager.Functions.Forms
                     global::PatientDocumentManager.Commons.Constants.MESSAGE_CAPTION,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
+                return false;
             }
             catch (Exception ex)
             {
@@ -842,7 +859,17 @@ namespace PatientDocumentManager.Functions.Forms
                     global::PatientDocumentManager.Commons.Constants.MESSAGE_CAPTION,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
+                return false;
             }
+            // The saved act is what a later cancel puts back, with the adjustments as they are now.
+            ListAct_Materials.Clear();
+            if (entity.FKtbActMaterialstbExaminationAct != null)
+            {
+                for (int i = 0; i < entity.FKtbActMaterialstbExaminationAct.Count; i++)
+                    ListAct_Materials.Add(CopyAct_Materials(entity.FKtbActMaterialstbExaminationAct[i]));
+            }
+            for (int i = 0; i < list_Materials_temp.Count; i++)
+                list_Materials_temp[i].Quantity = list_Materials[i].Quantity;
             return true;
         }
         #endregion
@@ -1111,9 +1138,8 @@ namespace PatientDocumentManager.Functions.Forms
         {
             if (e.SubItem == 1)
             {
-                ControlNumberEdit control = new ControlNumberEdit();
-                this.Controls.Add(control);
-                this.lv_Materials.StartEditing(control, e.Item, e.SubItem);
+                this.Controls.Add(quantityEditor);
+                this.lv_Materials.StartEditing(quantityEditor, e.Item, e.SubItem);
             }
         }
         #endregion
@@ -1121,8 +1147,9 @@ namespace PatientDocumentManager.Functions.Forms
 
         #region bt_Cancel_Click
         /// <summary>
-        /// Undo for cancel. It restores the act's original materials and the quantity adjustments
-        /// captured in the constructor, so the caller's shared lists look untouched.
+        /// Undo for cancel. It restores the act's materials and the quantity adjustments as they
+        /// were when the dialog opened or the act was last saved, so the caller's shared lists do
+        /// not keep unsaved edits.
         /// </summary>
         private void Closing()
         {
@@ -1247,13 +1274,16 @@ namespace PatientDocumentManager.Functions.Forms
             if (e.SubItem == 1)
             {
                 MaterialsEntity material = ParamService().SelectMaterialsById(entity.Material.Id);
+                // A template material (Kt true) has taken nothing from the adjustment yet, so its
+                // old quantity is not counted as held by this act.
+                int heldQuantity = entity.Kt ? 0 : Convert.ToInt32(e.Item.SubItems[1].Text);
                 // Empty or 0 is rejected and the old quantity shown again.
                 if (e.DisplayText == "" || e.DisplayText == "0")
                 {
                     MessageBox.Show("Số lượng '" + material.MaterialsName + "' không được trống hoặc phải lớn hơn 0.", global::PatientDocumentManager.Commons.Constants.MESSAGE_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     e.DisplayText = e.Item.SubItems[1].Text;
                 }
-                else if (Convert.ToInt32(e.DisplayText) > (material.CurentQuantity + GetQuantityMaterials(material.Id) + Convert.ToInt32(e.Item.SubItems[1].Text)))
+                else if (Convert.ToInt32(e.DisplayText) > (material.CurentQuantity + GetQuantityMaterials(material.Id) + heldQuantity))
                 {
                     MessageBox.Show("Số lượng '" + material.MaterialsName + "' còn trong kho " + (material.CurentQuantity + GetQuantityMaterials(material.Id)) + ", không đủ để thực hiện thủ thuật.", global::PatientDocumentManager.Commons.Constants.MESSAGE_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     e.DisplayText = e.Item.SubItems[1].Text;
@@ -1268,10 +1298,13 @@ namespace PatientDocumentManager.Functions.Forms
                             entity.Material.Id == this.Examination_Act.FKtbActMaterialstbExaminationAct[i].Material.Id)
                         {
                             this.Examination_Act.FKtbActMaterialstbExaminationAct[i].Quantity = Convert.ToInt32(e.DisplayText);
-                            // The change in quantity, old minus new, goes into the adjustment.
+                            // The change in quantity, held minus new, goes into the adjustment.
                             // Example: 3 to 5 gives -2, taking two more from the shown stock.
-                            int curentQuantity = Convert.ToInt32(e.Item.SubItems[1].Text) - Convert.ToInt32(e.DisplayText);
+                            int curentQuantity = heldQuantity - Convert.ToInt32(e.DisplayText);
                             SetQuantityMaterials(material.Id, curentQuantity);
+                            // Its whole quantity is now in the adjustment and checked above, so
+                            // save does not check it against stock again.
+                            this.Examination_Act.FKtbActMaterialstbExaminationAct[i].Kt = false;
                             break;
                         }
                     }
