@@ -191,7 +191,8 @@ namespace PatientDocumentManager
             this.headerPanel_FunctionButton.Controls.Add(this.bt_ExaminationManager);
             this.headerPanel_FunctionButton.Controls.Add(this.bt_ExamineManager);
             this.headerPanel_FunctionButton.Controls.Add(this.bt_PatientManager);
-            this.headerPanel_FunctionButton.Visible = false;
+            this.headerPanel_FunctionButton.Controls.Add(this.lb_FunctionTitle);
+            this.headerPanel_FunctionButton.Visible = true;
             // 
             // panel_FromPlaceHolder
             // 
@@ -199,9 +200,9 @@ namespace PatientDocumentManager
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.panel_FromPlaceHolder.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.panel_FromPlaceHolder.Location = new System.Drawing.Point(0, 0);
+            this.panel_FromPlaceHolder.Location = new System.Drawing.Point(0, 40);
             this.panel_FromPlaceHolder.Name = "panel_FromPlaceHolder";
-            this.panel_FromPlaceHolder.Size = new System.Drawing.Size(858, 492);
+            this.panel_FromPlaceHolder.Size = new System.Drawing.Size(858, 452);
             this.panel_FromPlaceHolder.TabIndex = 2;
             // 
             // lb_FunctionTitle

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using PatientDocumentManager.Functions.Forms;
 using Xunit;
 
@@ -25,6 +26,9 @@ namespace PatientDocumentManager.Tests
             using (var host = new TestHost())
             {
                 var module = host.Frame.Module;
+                Label title = TestHost.Field<Label>(module.FormSpaceHolder, "lb_FunctionTitle");
+                Assert.True(host.Frame.Contains(title) && title.Visible);
+                Assert.Equal("Sổ khám bệnh - Hồ sơ bệnh nhân", title.Text);
                 object left = null, entered = null;
                 module.OnUnActiveFunction += (s, e) => left = s;
                 module.OnActiveFunction += (s, e) => entered = s;
@@ -34,6 +38,7 @@ namespace PatientDocumentManager.Tests
                 Assert.Same(module.getFunctionWithId("MD_02_01"), left);
                 Assert.Same(module.getFunctionWithId("MD_02_04"), entered);
                 Assert.IsType<ExaminationManagerForm>(host.Screen);
+                Assert.Equal("Sổ khám bệnh - Sổ khám bệnh", title.Text);
             }
         }
 
