@@ -135,6 +135,25 @@ namespace PatientDocumentManager.Tests
         }
 
         [Fact]
+        public void ASaveTheServiceRefusesIsReportedAndTheScreenKeepsTheEpisodesLists()
+        {
+            using (var host = new TestHost())
+            {
+                Control screen = OpenEpisode(host, 5, 3);
+                // The service fails with its common error while it stores the episode.
+                Monitors.DataMonitor.Current.OnUpdateExamination += e => { throw new AppcationExceptions.CommonException("Mất kết nối tới máy chủ."); };
+
+                string shown = TestHost.PlainMessage(() => PatientRecordsTests.Click(screen, "bt_SaveExamination"));
+
+                Assert.Equal("Mất kết nối tới máy chủ.", shown);
+                Assert.Same(screen, host.Screen);
+                ExaminationEntity episode = TestHost.Field<ExaminationEntity>(screen, "Examination");
+                Assert.Equal(2, episode.FKtbExamination_Act.Count);
+                Assert.NotNull(episode.FKtbPrescription);
+            }
+        }
+
+        [Fact]
         public void ChoosingAnExamineTypeFillsItsProceduresAndAStartedOneLocksTheType()
         {
             using (var host = new TestHost())
@@ -415,14 +434,14 @@ namespace PatientDocumentManager.Tests
                 Control screen = OpenNewEpisode(host, 11);
                 TestHost.Field<TabControl>(screen, "tabControl1").SelectedIndex = 1;
                 Directory.CreateDirectory(scratch);
-                foreach (string name in new[] { "a.png", "b.png" })
+                foreach (string name in new[] { "a.png", "b.png", "c.png" })
                 {
                     new Bitmap(40, 30).Save(Path.Combine(scratch, name), ImageFormat.Png);
                     ChooseFile(Path.Combine(scratch, name));
                     PatientRecordsTests.Click(screen, "btAdd");
                 }
                 PatientRecordsTests.Click(screen, "bt_SaveExamination");
-                Assert.Equal(new[] { "a.png", "b.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "a.png", "b.png", "c.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
 
                 screen = OpenEpisode(host, 11, 5);
                 TestHost.Field<TabControl>(screen, "tabControl1").SelectedIndex = 0;
@@ -437,10 +456,15 @@ namespace PatientDocumentManager.Tests
                 Assert.Equal("a.png", viewer.Text);
                 viewer.PerformDelete();
                 viewer.Close();
-                Assert.Equal(new[] { "b.png" }, images.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "b.png", "c.png" }, images.Items.Cast<ListViewItem>().Select(i => i.Text));
 
                 Select(images.Items[0]);
                 PatientRecordsTests.Click(screen, "btDelete");
+                Select(images.Items[0]);
+                Raise(images, "OnDoubleClick", EventArgs.Empty);
+                Application.OpenForms.OfType<frmShowPicture>().Single().PerformDelete();
+                Assert.Empty(Application.OpenForms.OfType<frmShowPicture>());
+                Assert.Empty(images.Items);
                 PatientRecordsTests.Click(screen, "bt_SaveExamination");
                 Assert.Empty(Directory.GetFiles(folder));
             }
@@ -454,6 +478,8 @@ namespace PatientDocumentManager.Tests
                 Directory.Delete(folder, true);
             string source = Path.Combine(Path.GetTempPath(), "ket-qua-xet-nghiem.txt");
             File.WriteAllText(source, "Đường huyết 7,2");
+            string other = Path.Combine(Path.GetTempPath(), "don-thuoc-cu.txt");
+            File.WriteAllText(other, "Amoxicillin 500mg");
             using (var host = new TestHost())
             {
                 Control screen = OpenNewEpisode(host, 11);
@@ -465,12 +491,15 @@ namespace PatientDocumentManager.Tests
 
                 screen = OpenEpisode(host, 11, 5);
                 TestHost.Field<TabControl>(screen, "tabControl1").SelectedIndex = 2;
-                Rows(screen, "lv_documents").Single().Checked = true;
+                ChooseFile(other);
+                PatientRecordsTests.Click(screen, "btAddDoc");
+                foreach (ListViewItem row in Rows(screen, "lv_documents"))
+                    row.Checked = true;
                 PatientRecordsTests.Click(screen, "btDelDoc");
                 PatientRecordsTests.Click(screen, "bt_SaveExamination");
 
                 Assert.Empty(Directory.GetFiles(folder));
-                Assert.True(File.Exists(source));
+                Assert.True(File.Exists(source) && File.Exists(other));
             }
         }
 

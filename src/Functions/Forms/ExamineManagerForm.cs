@@ -265,11 +265,12 @@ namespace PatientDocumentManager.Functions.Forms
         }
         private void EndSetListPatient(Worker.Events.CallbackEvent e)
         {
-            // On failure, the exception is shown and the loading indicator is left on, because the
-            // early return skips setLoadingState(false).
+            // On failure, the exception is shown and the loading indicator is turned off before the
+            // early return.
             if (e.State != Worker.States.ExecuteStates.Executed)
             {
                 ExMessageBox.Show(ExceptionTranslator.UnknowException(e.Exception.InnerException), LibraryGlobals.AIClinicApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.Module.Mainframe.setLoadingState(false);
                 return;
             }
 
@@ -560,20 +561,22 @@ namespace PatientDocumentManager.Functions.Forms
             String SharedFolder = "Document_nks";
             // Asks WMI for a local share of that name and returns its local disk path. It returns
             // "" when there is no such share, which getDocumentServerPath treats as unreachable.
-            ManagementObjectSearcher myShares = new ManagementObjectSearcher("Select * from Win32_Share where Name = '" + SharedFolder + "'");
-            ManagementObjectCollection queryResult = myShares.Get();
-            if (queryResult.Count == 0)
+            using (ManagementObjectSearcher myShares = new ManagementObjectSearcher("Select * from Win32_Share where Name = '" + SharedFolder + "'"))
+            using (ManagementObjectCollection queryResult = myShares.Get())
             {
-                return result;
-            }
-            else
-            {
-                foreach (ManagementObject shares in queryResult)
+                if (queryResult.Count == 0)
                 {
-                    // Replacing the whole name with the share's Path simply yields that path. Only
-                    // the first matching share is used.
-                    result = SharedFolder.Replace(SharedFolder, (string)shares["Path"]);
                     return result;
+                }
+                else
+                {
+                    foreach (ManagementObject shares in queryResult)
+                    {
+                        // Replacing the whole name with the share's Path simply yields that
+                        // path. Only the first matching share is used.
+                        result = SharedFolder.Replace(SharedFolder, (string)shares["Path"]);
+                        return result;
+                    }
                 }
             }
             return result;
@@ -989,9 +992,9 @@ namespace PatientDocumentManager.Functions.Forms
                     }
 
 
-                    // countAct is a field. It is counted here and reset to 0 only inside the two
-                    // branches below, so it starts each load from zero only when one of them ran
-                    // last time.
+                    // countAct is a field. It starts each load from zero and counts the episode's
+                    // procedure acts.
+                    countAct = 0;
                     if (listAct != null)
                     {
                         for (int i = 0; i <listAct.Count; i++)
@@ -2251,8 +2254,8 @@ namespace PatientDocumentManager.Functions.Forms
 
                     this.Examination.IsExamine = 1;
                     // The lists are detached from the entity for the service call, which takes
-                    // them as separate arguments. They are put back after success and also on
-                    // ExameException. The outer handlers run with the lists still null.
+                    // them as separate arguments. They are put back after success and also when
+                    // the service reports an error. The outer handlers run with the lists still null.
                     this.Examination.FKtbExamination_Act = null;
                     this.Examination.FKtbPrescription = null;
                     
@@ -2281,7 +2284,7 @@ namespace PatientDocumentManager.Functions.Forms
                         cancelState = false;
 
                     }
-                    catch (AppcationExceptions.ExameException ex)
+                    catch (AppcationExceptions.CommonException ex)
                     {
                         this.Examination.FKtbExamination_Act = listACT;
                         this.Examination.FKtbPrescription = listPre;
@@ -2921,6 +2924,7 @@ namespace PatientDocumentManager.Functions.Forms
                 // Image.FromFile throws OutOfMemoryException for files GDI+ cannot decode, which
                 // is reported as a broken image.
                 Image img = Image.FromFile(_pathLogo);
+                img.Dispose();
                 _logo = getImage(_pathLogo);
                 imageListView.SetImageToListWiew(_pathLogo);
                 this.Function.startEdit();
@@ -2998,7 +3002,10 @@ namespace PatientDocumentManager.Functions.Forms
                 String filePath = lv_documents.SelectedItems[0].Tag as String;
                 System.Diagnostics.Process.Start(filePath);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ExMessageBox.Show(ExceptionTranslator.UnknowException(ex), LibraryGlobals.AIClinicApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
             
             ListViewItem item=new ListViewItem("");
             item = lv_documents.SelectedItems[0];
@@ -3010,8 +3017,9 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// Records only the file name in the insert log, while the row Tag keeps the full source
-        /// path that InsertDocumentToDataBase copies from.
+        /// Records the full source path in the insert log, as the row Tag that
+        /// InsertDocumentToDataBase copies from, so a row added and removed before saving is not
+        /// deleted from its source folder.
         /// </summary>
         private void btAddDoc_Click(object sender, EventArgs e)
         {
@@ -3029,7 +3037,7 @@ namespace PatientDocumentManager.Functions.Forms
                         FileInfo fileInfo = null;
                         fileInfo = new FileInfo(filePath);
                         string file_name = fileInfo.Name;
-                        listDocumentInsert.Add(file_name);
+                        listDocumentInsert.Add(filePath);
                         lvi.Tag = filePath;
                         lv_documents.Items.Add(lvi);
 

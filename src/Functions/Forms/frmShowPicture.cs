@@ -59,7 +59,7 @@ namespace PatientDocumentManager.Functions.Forms
             // Starting a process on a file path opens it in the program registered for its file
             // type.
             p.StartInfo.FileName = (this.CurrentFileName);
-            p.Start();
+            Start(p);
         }
 
         private void openFolderInExplorerToolStripMenuItem_Click(object sender, EventArgs e)
@@ -67,7 +67,24 @@ namespace PatientDocumentManager.Functions.Forms
             string foldername = System.IO.Path.GetDirectoryName(this.CurrentFileName);
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo.FileName = foldername;
-            p.Start();
+            Start(p);
+        }
+
+        /// <summary>
+        /// Starts the process and releases it. A path with no program to open it is reported
+        /// instead of ending the program.
+        /// </summary>
+        private static void Start(System.Diagnostics.Process p)
+        {
+            try
+            {
+                p.Start();
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            p.Dispose();
         }
 
         private void cmsPicture_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -87,6 +104,7 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// The next item is selected before the deleted one is removed, so the selection never
         /// points at a removed item; deleting the last item wraps the selection to the first.
+        /// Deleting the only item closes the viewer, as there is nothing left to show.
         /// </summary>
         public void PerformDelete()
         {
@@ -96,6 +114,8 @@ namespace PatientDocumentManager.Functions.Forms
             // against the old item count.
             this.SelectedIndex = this.SelectedIndex + 1;
             myThumbView.Items.Remove(myThumbView.Items[idx]);
+            if (myThumbView.Items.Count == 0)
+                this.Close();
         }
 
         /// <summary>
@@ -127,7 +147,9 @@ namespace PatientDocumentManager.Functions.Forms
 
         private void RedrawPicture()
         {
-            // A file that has gone missing shows an empty picture instead of failing.
+            // A file that has gone missing shows an empty picture instead of failing. The picture
+            // shown before is disposed once replaced.
+            Image shown = pbCurrent.Image;
             if (File.Exists(CurrentFileName))
             {
                 pbCurrent.Image = JaiControls.JThumbnailView.GetThumbNail(CurrentFileName,
@@ -135,6 +157,8 @@ namespace PatientDocumentManager.Functions.Forms
             }
             else
                 pbCurrent.Image = null;
+            if (shown != null)
+                shown.Dispose();
         }
 
         public void LoadPicture()
