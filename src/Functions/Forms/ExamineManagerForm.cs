@@ -2284,7 +2284,7 @@ namespace PatientDocumentManager.Functions.Forms
                         cancelState = false;
 
                     }
-                    catch (AppcationExceptions.CommonException ex)
+                    catch (Exception ex)
                     {
                         this.Examination.FKtbExamination_Act = listACT;
                         this.Examination.FKtbPrescription = listPre;
