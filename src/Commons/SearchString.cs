@@ -4,17 +4,17 @@ namespace PatientDocumentManager.Commons
 	public class SearchString
 	{
 		/// <summary>
-		/// True if str1 occurs anywhere in str2, ignoring case. If str1 is longer than str2 the
+		/// True if pattern occurs anywhere in source, ignoring case. If pattern is longer than source the
 		/// loop never runs and the result is false.
 		/// </summary>
-		public bool CheckString(string str1, string str2)
+		public bool CheckString(string pattern, string source)
 		{
-			str1 = str1.ToUpper();
-			for(int i = 0; i <= str2.Length - str1.Length; i++)
+			pattern = pattern.ToUpper();
+			for(int i = 0; i <= source.Length - pattern.Length; i++)
 			{
-				string a = str2.Substring(i, str1.Length);
-				a = a.ToUpper();
-				if (str1 == a)
+				string part = source.Substring(i, pattern.Length);
+				part = part.ToUpper();
+				if (pattern == part)
 				{
 					return true;
 				}
@@ -29,158 +29,110 @@ namespace PatientDocumentManager.Commons
 		{
 			// Uses calendar years only, so a birthday later in this year still counts as a full
 			// year. Over 10 gives the adult chart.
-			int num = Convert.ToInt32((double)(DateTime.Now.Year - birthDay.Year));
-			string text = "";
-			if (num > 10)
+			int age = DateTime.Now.Year - birthDay.Year;
+			string labels = "";
+			if (age > 10)
 			{
-				int num2 = 1;
-				int num3 = 8;
-				while (num2 <= 8)
+				int tooth = 1;
+				int position = 8;
+				while (tooth <= 8)
 				{
 					// Teeth 1 to 8 are labelled in reverse, so tooth 1 becomes UL8 and tooth 8
 					// becomes UL1.
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"UL",
-							num3,
-							";"
-						});
+						labels = labels + "UL" + position + ";";
 					}
-					num2++;
-					num3--;
+					tooth++;
+					position--;
 				}
-				num2 = 9;
-				num3 = 1;
-				while (num2 <= 16)
+				tooth = 9;
+				position = 1;
+				while (tooth <= 16)
 				{
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"UR",
-							num3,
-							";"
-						});
+						labels = labels + "UR" + position + ";";
 					}
-					num2++;
-					num3++;
+					tooth++;
+					position++;
 				}
-				num2 = 25;
-				num3 = 1;
-				while (num2 <= 32)
+				tooth = 25;
+				position = 1;
+				while (tooth <= 32)
 				{
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"LR",
-							num3,
-							";"
-						});
+						labels = labels + "LR" + position + ";";
 					}
-					num2++;
-					num3++;
+					tooth++;
+					position++;
 				}
-				num2 = 17;
-				num3 = 8;
-				while (num2 <= 24)
+				tooth = 17;
+				position = 8;
+				while (tooth <= 24)
 				{
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"LL",
-							num3,
-							";"
-						});
+						labels = labels + "LL" + position + ";";
 					}
-					num2++;
-					num3--;
+					tooth++;
+					position--;
 				}
 			}
 			else
 			{
-				int num2 = 1;
-				int num3 = 5;
-				while (num2 <= 5)
+				int tooth = 1;
+				int position = 5;
+				while (tooth <= 5)
 				{
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"UL",
-							num3,
-							";"
-						});
+						labels = labels + "UL" + position + ";";
 					}
-					num2++;
-					num3--;
+					tooth++;
+					position--;
 				}
-				num2 = 6;
-				num3 = 1;
-				while (num2 <= 10)
+				tooth = 6;
+				position = 1;
+				while (tooth <= 10)
 				{
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"UR",
-							num3,
-							";"
-						});
+						labels = labels + "UR" + position + ";";
 					}
-					num2++;
-					num3++;
+					tooth++;
+					position++;
 				}
-				num2 = 16;
-				num3 = 1;
-				while (num2 <= 20)
+				tooth = 16;
+				position = 1;
+				while (tooth <= 20)
 				{
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"LR",
-							num3,
-							";"
-						});
+						labels = labels + "LR" + position + ";";
 					}
-					num2++;
-					num3++;
+					tooth++;
+					position++;
 				}
-				num2 = 11;
-				num3 = 5;
-				while (num2 <= 15)
+				tooth = 11;
+				position = 5;
+				while (tooth <= 15)
 				{
-					if (this.CheckString(";" + num2 + ";", positionTooth))
+					if (this.CheckString(";" + tooth + ";", positionTooth))
 					{
-						text = string.Concat(new object[]
-						{
-							text,
-							"LL",
-							num3,
-							";"
-						});
+						labels = labels + "LL" + position + ";";
 					}
-					num2++;
-					num3--;
+					tooth++;
+					position--;
 				}
 			}
 			// Drops the trailing ';' that each appended label leaves behind.
-			if (text != "")
+			if (labels != "")
 			{
-				return text.Substring(0, text.Length - 1);
+				return labels.Substring(0, labels.Length - 1);
 			}
-			return text;
+			return labels;
 		}
 	}
 }
