@@ -139,11 +139,11 @@ namespace PatientDocumentManager.Functions.Forms.ExamineReport
                 string date = this.ListExamine_Act[i].StartTime.ToString("dd-MM-yyyy");
                 // The promotion is an amount, not a percentage: price 200000 with promotion 50000
                 // gives a net of 150000.
-                decimal sl = this.ListExamine_Act[i].Price - this.ListExamine_Act[i].Promotion;
-                string priceString, promotionString, slString;
+                decimal net = this.ListExamine_Act[i].Price - this.ListExamine_Act[i].Promotion;
+                string priceString, promotionString, netString;
                 FunctionCommon.ModifyNumber(this.ListExamine_Act[i].Price.ToString(), out priceString);
                 FunctionCommon.ModifyNumber(this.ListExamine_Act[i].Promotion.ToString(), out promotionString);
-                FunctionCommon.ModifyNumber(sl.ToString(), out slString);
+                FunctionCommon.ModifyNumber(net.ToString(), out netString);
 
 
                 ds.dt_Examine_Act.Adddt_Examine_ActRow(
@@ -155,9 +155,9 @@ namespace PatientDocumentManager.Functions.Forms.ExamineReport
                    Convert.ToString(ds.dt_Examine_Act.Rows.Count + 1), 
                   date,
                    promotionString,
-                   slString
+                   netString
                     );
-                total += sl;
+                total += net;
 
             }
             string type = "";
