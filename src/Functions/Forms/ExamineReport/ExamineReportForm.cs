@@ -84,7 +84,7 @@ namespace PatientDocumentManager.Functions.Forms.ExamineReport
             this.crw_Examine.RefreshReport();
 
             DSExamine ds = new DSExamine();
-            CRExamine rp_Dsdn = new CRExamine();
+            CRExamine rpt = new CRExamine();
 
 
             ClinicInfoEntity clinicInfo = EnvironmentVars.getClinicInfo();
@@ -190,8 +190,8 @@ namespace PatientDocumentManager.Functions.Forms.ExamineReport
                this.Patient.Number_Insurance ,
                 this.Patient.InsuranceBranchEntity==null?"":this.Patient.InsuranceBranchEntity.Insurance_Branch_Name );
 
-            rp_Dsdn.SetDataSource(ds);
-            crw_Examine.ReportSource = rp_Dsdn;
+            rpt.SetDataSource(ds);
+            crw_Examine.ReportSource = rpt;
         }
 
         private void bt_Close_Click(object sender, EventArgs e)
