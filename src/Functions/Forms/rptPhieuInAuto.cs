@@ -224,11 +224,11 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// Arguments are taken in order: examination name, source path, destination path.
         /// </summary>
-        public MapString(string x, string y, string z)
+        public MapString(string examName, string sourcePath, string destPath)
         {
-            ExamName = x;
-            SourcePath = y;
-            DestPath = z;
+            ExamName = examName;
+            SourcePath = sourcePath;
+            DestPath = destPath;
         }
     };
 
