@@ -241,19 +241,19 @@ namespace PatientDocumentManager.Functions.Forms.PrescriptionReport
 
 
                 // Đối với thiết kế cũ dòng phone đặt dưới tên bác sỹ, form mẫu thay đổi, nên bổ sung thêm 1 string để thể hiển cho dòng điện thoại :((
-                string _strPhone = "", _strMobilePhone="";
+                string _strPhoneLabel = "", _strMobilePhone="";
                 // The "Điện thoại:" label and the number appear only when the doctor has a mobile
                 // number, so no bare label is printed.
                 if (bacsiEntity.MobiPhone != "")
                 { 
-                    _strPhone = "Điện thoại:";
+                    _strPhoneLabel = "Điện thoại:";
                     _strMobilePhone = bacsiEntity.MobiPhone;
                         
                 }
 
                 rptDs.Examination.AddExaminationRow("", "", FunctionCommon.IntIdToString(pres_entity.Id),
                     FunctionCommon.DateTimeToString(pres_entity.DateOfIssuee), bacsiEntity.FullName, pres_entity.Description,
-                    strchandoan, _strPhone, _strMobilePhone
+                    strchandoan, _strPhoneLabel, _strMobilePhone
                     );
                 // Truy xuat thong hong tin phong kham
                 Image logoimage = envirment.ClinicInfo.Logo;
