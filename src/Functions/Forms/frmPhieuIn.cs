@@ -116,7 +116,7 @@ namespace PatientDocumentManager.Functions.Forms
                 {
                     // Any real year is above 2, so the month is always padded, e.g. 3 becomes
                     // "03".
-                    if(Convert.ToInt32(ngayThangNamThu.Year.ToString()) > 2)
+                    if(ngayThangNamThu.Year > 2)
                     {
                         strThangThanhToan = "0" + strThangThanhToan;
                     }
