@@ -1368,17 +1368,17 @@ namespace PatientDocumentManager.Functions.Forms
             // Queries WMI Win32_Share for the share name. The first match's Path is returned, and
             // "" is returned when no share exists.
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_Share where Name = '" + shareName + "'"))
-            using (ManagementObjectCollection devices = searcher.Get())
+            using (ManagementObjectCollection shares = searcher.Get())
             {
-                if (devices.Count == 0)
+                if (shares.Count == 0)
                 {
                     Console.WriteLine("Share name '{0}' not recognized", shareName);
                 }
                 else
                 {
-                    foreach (ManagementObject obj in devices)
+                    foreach (ManagementObject share in shares)
                     {
-                        path = shareName.Replace(shareName, String.Format("{0}", obj["Path"]));
+                        path = shareName.Replace(shareName, String.Format("{0}", share["Path"]));
                         return path;
                     }
                 }
