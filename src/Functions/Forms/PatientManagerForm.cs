@@ -598,7 +598,7 @@ namespace PatientDocumentManager.Functions.Forms
             // MultiSelect is false, so there is never more than one selected item.
             if (this.lv_Patient.SelectedItems.Count > 0)
             {
-                item = (ListViewItem)this.lv_Patient.SelectedItems[0];
+                item = this.lv_Patient.SelectedItems[0];
                 patientEntity = item.Tag as PatientEntity;
             }
 
