@@ -921,7 +921,7 @@ namespace PatientDocumentManager.Functions.Forms
             // Kiem tra benh nhan
             PatientEntity patientEntity = GetSelectedPatientEntity();
             ExaminationEntity entity = new ExaminationEntity();
-            ExaminationEntity entity2 = new ExaminationEntity();
+            ExaminationEntity examinationTemp = new ExaminationEntity();
             if (patientEntity != null)
             {
 
@@ -933,15 +933,15 @@ namespace PatientDocumentManager.Functions.Forms
                     entity.PatientID = patientEntity.Id;
                     entity.PersonSetting = this.Module.Mainframe.getUser().Employee;
 
-                    entity2.CreateDate = DateTime.Now;
-                    entity2.FKtbExamination_Act = new List<Examination_ActEntity>();
-                    entity2.FKtbPrescription = new List<PrescriptionEntity>();
-                    entity2.PatientID = patientEntity.Id;
-                    entity2.PersonSetting = this.Module.Mainframe.getUser().Employee;
+                    examinationTemp.CreateDate = DateTime.Now;
+                    examinationTemp.FKtbExamination_Act = new List<Examination_ActEntity>();
+                    examinationTemp.FKtbPrescription = new List<PrescriptionEntity>();
+                    examinationTemp.PatientID = patientEntity.Id;
+                    examinationTemp.PersonSetting = this.Module.Mainframe.getUser().Employee;
                     // Two separate new episodes with the same values are passed to the examination
                     // form as the first and third arguments, with the patient in between. The
                     // form's argument order must match this.
-                    object[] f_arg = new object[3] { entity, patientEntity, entity2 };
+                    object[] f_arg = new object[3] { entity, patientEntity, examinationTemp };
                     this.Module.Show(typeof(ExamineManagerForm), f_arg);
 
                 }
