@@ -298,8 +298,8 @@ namespace PatientDocumentManager.Functions.Forms
                 ExMessageBox.Show(ExceptionTranslator.UnknowException(ex), "Đa Khoa Số", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // The deleted patient's episodes and name leave the screen: under Mono clearing the
-            // patient list raises no selection change that would empty them.
+            // The deleted patient's episodes and name leave the screen here: clearing the patient
+            // list need not raise a selection change that would empty them.
             lv_ExaminationList.Items.Clear();
             lbl_PatienName.Text = "";
             LoadListViewPatient(listPatient);
