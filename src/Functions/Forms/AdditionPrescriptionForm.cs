@@ -101,7 +101,7 @@ namespace PatientDocumentManager.Functions.Forms
         /// Passed to FormState, where true means editable, not read-only. Default true leaves the
         /// form editable when the parameterless constructor is used.
         /// </summary>
-        private bool readOnly = true;
+        private bool editable = true;
         /// <summary>
         /// Diagnosis text passed through unchanged to the print form on Save-and-Print.
         /// </summary>
@@ -573,14 +573,14 @@ namespace PatientDocumentManager.Functions.Forms
         /// The flag is stored for FormState, where true enables editing. The diagnosis text is
         /// stored only for printing.
         /// </summary>
-        public AdditionPrescriptionForm(PatientEntity _patientEntity, PrescriptionEntity prescriptionEntity, bool _readOnly, string _strChanDoan)
+        public AdditionPrescriptionForm(PatientEntity _patientEntity, PrescriptionEntity prescriptionEntity, bool _editable, string _strChanDoan)
         {
             InitializeComponent();
 
             this.patient_entity = _patientEntity;
             this.prescription_entity = prescriptionEntity;
             FunctionID = "MD_02_01";
-            this.readOnly = _readOnly;
+            this.editable = _editable;
             this.strChanDoan = _strChanDoan;
         }
         /// <summary>
@@ -591,7 +591,7 @@ namespace PatientDocumentManager.Functions.Forms
         {
             this.examination_entity = args[0] as ExaminationEntity;
             this.prescription_entity = args[1] as PrescriptionEntity;
-            this.readOnly = Convert.ToBoolean(args[2]);
+            this.editable = Convert.ToBoolean(args[2]);
             this.patient_entity = AbstractServiceFactory.getServiceFactory().CreateBusinessServices().SelectPatientById(this.examination_entity.PatientID, true);
         }
         /// <summary>
@@ -658,22 +658,22 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// Cho phép cập nhật đơn thuốc
         /// </summary>
-        /// <param name="readOnly">true: cập nhật; false: chỉ đọc</param>
-        public void FormState(bool readOnly)
+        /// <param name="editable">true: cập nhật; false: chỉ đọc</param>
+        public void FormState(bool editable)
         {
-            cbb_ParamPrescription.Enabled = readOnly;
-            txt_MedicineCodeSearch.Enabled = readOnly;
-            txt_MedicineNameSearch.Enabled = readOnly;
-            txt_PrescriptionDescription.Enabled = readOnly;
-            bt_AddMedicine.Enabled = readOnly;
-            bt_MedicineRemove.Enabled = readOnly;
-            bt_Print.Enabled = readOnly;
-            bt_Save.Enabled = readOnly;
-            bt_SaveAndPrint.Enabled = readOnly;
-            bt_Search.Enabled = readOnly;
-            this.lv_Medicine.Enabled = readOnly;
-            this.lv_MedicineOfPrescription.Enabled = readOnly;
-            this.dTP_DateSetPrescription.Enabled = readOnly;
+            cbb_ParamPrescription.Enabled = editable;
+            txt_MedicineCodeSearch.Enabled = editable;
+            txt_MedicineNameSearch.Enabled = editable;
+            txt_PrescriptionDescription.Enabled = editable;
+            bt_AddMedicine.Enabled = editable;
+            bt_MedicineRemove.Enabled = editable;
+            bt_Print.Enabled = editable;
+            bt_Save.Enabled = editable;
+            bt_SaveAndPrint.Enabled = editable;
+            bt_Search.Enabled = editable;
+            this.lv_Medicine.Enabled = editable;
+            this.lv_MedicineOfPrescription.Enabled = editable;
+            this.dTP_DateSetPrescription.Enabled = editable;
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace PatientDocumentManager.Functions.Forms
 
             #endregion
 
-            FormState(readOnly);
+            FormState(editable);
         }
 
         #region neu load data o form khac

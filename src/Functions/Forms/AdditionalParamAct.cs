@@ -33,7 +33,7 @@ namespace PatientDocumentManager.Functions.Forms
         private IList<MaterialsEntity> list_Materials_temp = null;
 
         //Biến flag cho form Read Only
-        private bool readOnly = true;
+        private bool editable = true;
         private decimal tempGiaThuThuat = 0;
         // One quantity editor for the used-materials list, added to the form on first use.
         private ControlNumberEdit quantityEditor = new ControlNumberEdit();
@@ -52,13 +52,13 @@ namespace PatientDocumentManager.Functions.Forms
         /// will be created under that id. _list_Materials holds per-material quantity adjustments
         /// made in this session. The dialog changes it in place and restores it on cancel.
         /// </summary>
-        public AdditionalParamAct(ExaminationEntity examinationEntity, Examination_ActEntity examination_ActEntity, int _Exame_ActId, IList<MaterialsEntity> _list_Materials, bool _readOnly)
+        public AdditionalParamAct(ExaminationEntity examinationEntity, Examination_ActEntity examination_ActEntity, int _Exame_ActId, IList<MaterialsEntity> _list_Materials, bool _editable)
         {
             InitializeComponent();
             this.Examination = examinationEntity;
             this.Examination_Act = examination_ActEntity;
             ListAct_Materials = new List<Act_MaterialsEntity>();
-            readOnly = _readOnly;
+            editable = _editable;
 
             if (this.Examination_Act != null)
             {
@@ -157,7 +157,7 @@ namespace PatientDocumentManager.Functions.Forms
             this.Examination = args[0] as ExaminationEntity;
             this.Exame_ActId = Convert.ToInt32(args[2]);
             this.list_Materials = args[3] as IList<MaterialsEntity>;
-            this.readOnly = Convert.ToBoolean(args[4]);
+            this.editable = Convert.ToBoolean(args[4]);
         }
 
         #region set giao diện
@@ -262,21 +262,21 @@ namespace PatientDocumentManager.Functions.Forms
         /// True enables editing. The teeth control takes the opposite, because its flag is
         /// ReadOnly.
         /// </summary>
-        private void FormState(bool readOnly)
+        private void FormState(bool editable)
         {
-            this.setOfTeeth.ReadOnly = !readOnly;
-            this.txt_Description.Enabled = readOnly;
-            this.txt_MaterialsName.Enabled = readOnly;
-            this.txt_PriceAct.Enabled = readOnly;
-            this.txt_Promotion.Enabled = readOnly;
-            this.bt_Act.Enabled = readOnly;
-            this.bt_ChooseMaterials.Enabled = readOnly;
-            this.bt_DeleteMaterials.Enabled = readOnly;
-            this.bt_SaveExamination_Act.Enabled = readOnly;
-            this.bt_SearchMaterials.Enabled = readOnly;
-            this.dtp_StartTime.Enabled = readOnly;  
-            this.lv_Materials.Enabled = readOnly;
-            this.lv_SearchMaterials.Enabled = readOnly;
+            this.setOfTeeth.ReadOnly = !editable;
+            this.txt_Description.Enabled = editable;
+            this.txt_MaterialsName.Enabled = editable;
+            this.txt_PriceAct.Enabled = editable;
+            this.txt_Promotion.Enabled = editable;
+            this.bt_Act.Enabled = editable;
+            this.bt_ChooseMaterials.Enabled = editable;
+            this.bt_DeleteMaterials.Enabled = editable;
+            this.bt_SaveExamination_Act.Enabled = editable;
+            this.bt_SearchMaterials.Enabled = editable;
+            this.dtp_StartTime.Enabled = editable;  
+            this.lv_Materials.Enabled = editable;
+            this.lv_SearchMaterials.Enabled = editable;
         }
         #endregion
 
@@ -316,7 +316,7 @@ namespace PatientDocumentManager.Functions.Forms
             }
 
             // Kiểm tra có phải là chỉnh sửa phiếu không ?
-            if (Exame_ActId == 0) FormState(readOnly);
+            if (Exame_ActId == 0) FormState(editable);
             // Fills the total from unit price times count. It warns if either box is empty.
             this.CalculatePrice();
         }
