@@ -1113,9 +1113,9 @@ namespace PatientDocumentManager.Functions.Forms
             return medicine;
         }
         /// <summary>
-        /// Lấy Id lớn nhất hiện có
+        /// Lấy Id lớn nhất hiện có cộng 1
         /// </summary>
-        private int GetMaxPreID(IList<PrescriptionEntity> list)
+        private int GetNextPreID(IList<PrescriptionEntity> list)
         {
             int maxID = 0;
             if (list != null)
@@ -1141,7 +1141,7 @@ namespace PatientDocumentManager.Functions.Forms
 
                 IList<Prescription_DetailEntity> prescription_DetailList = new List<Prescription_DetailEntity>();
                 PrescriptionEntity prescriptionEntity = new PrescriptionEntity();
-                prescriptionEntity.Id = GetMaxPreID(bServi.SelectAllPrescription());
+                prescriptionEntity.Id = GetNextPreID(bServi.SelectAllPrescription());
                 prescriptionEntity.PatientID = this.patient_entity.Id;
                 // An empty date picker falls back to the current time, in both insert and update.
                 if (dTP_DateSetPrescription.Value.HasValue) prescriptionEntity.DateOfIssuee = dTP_DateSetPrescription.Value.Value;
