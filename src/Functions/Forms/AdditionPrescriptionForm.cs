@@ -1406,12 +1406,12 @@ namespace PatientDocumentManager.Functions.Forms
             if (e.SubItem == 3)
             {
                 this.Controls.Add(quantityEditor);
-                lv_MedicineOfPrescription.StartEditing((Control)quantityEditor, e.Item, e.SubItem);
+                lv_MedicineOfPrescription.StartEditing(quantityEditor, e.Item, e.SubItem);
             }
             if (e.SubItem == 4)
             {
                 this.Controls.Add(directionEditor);
-                lv_MedicineOfPrescription.StartEditing((Control)directionEditor, e.Item, e.SubItem);
+                lv_MedicineOfPrescription.StartEditing(directionEditor, e.Item, e.SubItem);
             }
         }
 
@@ -1459,10 +1459,10 @@ namespace PatientDocumentManager.Functions.Forms
         /// </summary>
         private void dTP_DateSetPrescription_InvalidDate(object sender, EventArgs e)
         {
-            ExDateTimePicker dTxB = sender as ExDateTimePicker;
-            if (dTxB == null) return;
+            ExDateTimePicker dateTimePicker = sender as ExDateTimePicker;
+            if (dateTimePicker == null) return;
             ExMessageBox.Show("Không đúng định dạng ngày(dd/mm/yyyy).", "Đa Khoa Số");
-            dTxB.Focus();
+            dateTimePicker.Focus();
         }
 
     }

@@ -1158,7 +1158,7 @@ namespace PatientDocumentManager.Functions.Forms
                 this.Examination_Act.FKtbActMaterialstbExaminationAct.Clear();
                 for (int i = 0; i < ListAct_Materials.Count; i++)
                 {
-                    this.Examination_Act.FKtbActMaterialstbExaminationAct.Add((Act_MaterialsEntity)(ListAct_Materials[i]));
+                    this.Examination_Act.FKtbActMaterialstbExaminationAct.Add(ListAct_Materials[i]);
                 }
             }
             if (list_Materials_temp != null)
