@@ -1300,8 +1300,8 @@ namespace PatientDocumentManager.Functions.Forms
                             this.Examination_Act.FKtbActMaterialstbExaminationAct[i].Quantity = Convert.ToInt32(e.DisplayText);
                             // The change in quantity, held minus new, goes into the adjustment.
                             // Example: 3 to 5 gives -2, taking two more from the shown stock.
-                            int curentQuantity = heldQuantity - Convert.ToInt32(e.DisplayText);
-                            SetQuantityMaterials(material.Id, curentQuantity);
+                            int quantityChange = heldQuantity - Convert.ToInt32(e.DisplayText);
+                            SetQuantityMaterials(material.Id, quantityChange);
                             // Its whole quantity is now in the adjustment and checked above, so
                             // save does not check it against stock again.
                             this.Examination_Act.FKtbActMaterialstbExaminationAct[i].Kt = false;
