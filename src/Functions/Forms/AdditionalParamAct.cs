@@ -66,7 +66,7 @@ namespace PatientDocumentManager.Functions.Forms
                 {
                     for (int i = 0; i < this.Examination_Act.FKtbActMaterialstbExaminationAct.Count; i++)
                     {
-                        // Copies of the act's materials. Closing puts this set back into the
+                        // Copies of the act's materials. UndoChanges puts this set back into the
                         // act, so material edits made in the dialog, quantities too, are undone
                         // on cancel.
                         ListAct_Materials.Add(CopyAct_Materials(this.Examination_Act.FKtbActMaterialstbExaminationAct[i]));
@@ -77,7 +77,7 @@ namespace PatientDocumentManager.Functions.Forms
             Exame_ActId = _Exame_ActId;
             list_Materials = _list_Materials;
             // Separate copies, not references. SetQuantityMaterials changes Quantity on the shared
-            // entities, and Closing needs the values as they were when the dialog opened or the act
+            // entities, and UndoChanges needs the values as they were when the dialog opened or the act
             // was last saved.
             list_Materials_temp = new List<MaterialsEntity>();
             if (_list_Materials != null)
@@ -1151,7 +1151,7 @@ namespace PatientDocumentManager.Functions.Forms
         /// were when the dialog opened or the act was last saved, so the caller's shared lists do
         /// not keep unsaved edits.
         /// </summary>
-        private void Closing()
+        private void UndoChanges()
         {
             if (this.Examination_Act != null)
             {
@@ -1176,7 +1176,7 @@ namespace PatientDocumentManager.Functions.Forms
 
         private void bt_Cancel_Click(object sender, EventArgs e)
         {
-            Closing();
+            UndoChanges();
             this.Close();
         }
         #endregion
