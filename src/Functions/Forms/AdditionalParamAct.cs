@@ -30,7 +30,7 @@ namespace PatientDocumentManager.Functions.Forms
     {       
         private IList<Act_MaterialsEntity> _ListAct_Materials = null;
         private IList<MaterialsEntity> list_Materials = null;
-        private IList<MaterialsEntity> list_Materials_temp = null;
+        private IList<MaterialsEntity> list_Materials_Saved = null;
 
         //Biến flag cho form Read Only
         private bool editable = true;
@@ -79,7 +79,7 @@ namespace PatientDocumentManager.Functions.Forms
             // Separate copies, not references. SetQuantityMaterials changes Quantity on the shared
             // entities, and UndoChanges needs the values as they were when the dialog opened or the act
             // was last saved.
-            list_Materials_temp = new List<MaterialsEntity>();
+            list_Materials_Saved = new List<MaterialsEntity>();
             if (_list_Materials != null)
             {
                 MaterialsEntity entity = null;
@@ -94,7 +94,7 @@ namespace PatientDocumentManager.Functions.Forms
                     entity.CurentQuantity = _list_Materials[i].CurentQuantity;
                     entity.DateLastReceive = _list_Materials[i].DateLastReceive;
                     entity.Description = _list_Materials[i].Description;
-                    list_Materials_temp.Add(entity);
+                    list_Materials_Saved.Add(entity);
                 }
             }
             try
@@ -868,8 +868,8 @@ namespace PatientDocumentManager.Functions.Forms
                 for (int i = 0; i < entity.FKtbActMaterialstbExaminationAct.Count; i++)
                     ListAct_Materials.Add(CopyAct_Materials(entity.FKtbActMaterialstbExaminationAct[i]));
             }
-            for (int i = 0; i < list_Materials_temp.Count; i++)
-                list_Materials_temp[i].Quantity = list_Materials[i].Quantity;
+            for (int i = 0; i < list_Materials_Saved.Count; i++)
+                list_Materials_Saved[i].Quantity = list_Materials[i].Quantity;
             return true;
         }
         #endregion
@@ -1161,15 +1161,15 @@ namespace PatientDocumentManager.Functions.Forms
                     this.Examination_Act.FKtbActMaterialstbExaminationAct.Add(ListAct_Materials[i]);
                 }
             }
-            if (list_Materials_temp != null)
+            if (list_Materials_Saved != null)
             {
                 // The caller's list object is cleared and refilled rather than replaced, so
                 // references the caller holds see the restored values.
                 if (list_Materials == null) list_Materials = new List<MaterialsEntity>();
                 list_Materials.Clear();
-                for (int i = 0; i < list_Materials_temp.Count; i++)
+                for (int i = 0; i < list_Materials_Saved.Count; i++)
                 {
-                    list_Materials.Add(list_Materials_temp[i]);
+                    list_Materials.Add(list_Materials_Saved[i]);
                 }
             }
         }
