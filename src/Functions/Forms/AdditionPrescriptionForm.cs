@@ -847,10 +847,10 @@ namespace PatientDocumentManager.Functions.Forms
             }
             // A blank entry with value 0 is put first, so the combo can show "no template". The
             // change handler treats empty Text as clearing the list.
-            ParamPrescription tempParamPre = new ParamPrescription();
-            tempParamPre.Name = "";
-            tempParamPre.Value = 0;
-            paramPre_List.Insert(0, tempParamPre);
+            ParamPrescription blankParamPre = new ParamPrescription();
+            blankParamPre.Name = "";
+            blankParamPre.Value = 0;
+            paramPre_List.Insert(0, blankParamPre);
             // Items must be empty before DataSource is set, because a bound ComboBox rejects
             // setting DataSource while it holds items.
             if (cbb_ParamPrescription.Items.Count > 0) cbb_ParamPrescription.Items.Clear();

@@ -187,10 +187,10 @@ namespace PatientDocumentManager.Functions.Forms
 
                 // Blank entry with Id 0 at the top, so "no group" can be chosen.
                 // cbb_Hothuthat_SelectedIndexChanged treats Id 0 as "load every act".
-                RelativeParamActeEntity temp = new RelativeParamActeEntity();
-                temp.Id = 0;
-                temp.Name = "";
-                list.Insert(0, temp);
+                RelativeParamActeEntity blankGroup = new RelativeParamActeEntity();
+                blankGroup.Id = 0;
+                blankGroup.Name = "";
+                list.Insert(0, blankGroup);
 
                 this.cbb_Hothuthat.DisplayMember = "Name";
                 this.cbb_Hothuthat.ValueMember = "Entity";
@@ -1344,10 +1344,10 @@ namespace PatientDocumentManager.Functions.Forms
                 if (listParamAct.Count > 0) LoadCbbParamAct(listParamAct);
                 else
                 {
-                    ParamActEntity entity1 = new ParamActEntity();
-                    entity1.ParamActName = "";
-                    entity1.Id = 0;
-                    listParamAct.Add(entity1);
+                    ParamActEntity blankParamAct = new ParamActEntity();
+                    blankParamAct.ParamActName = "";
+                    blankParamAct.Id = 0;
+                    listParamAct.Add(blankParamAct);
                     LoadCbbParamAct(listParamAct);
                 }
             }
