@@ -87,7 +87,7 @@ namespace PatientDocumentManager.Functions.Forms
         /// Remembers the template last applied from cbb_ParamPrescription. It is reset to null
         /// whenever the data is reloaded.
         /// </summary>
-        private ParamPrescription currentPrescription = null;
+        private ParamPrescription currentParamPrescription = null;
         private IList<ParamPrescriptionEntity> ParamPrescription_List = new List<ParamPrescriptionEntity>();
         private IList<Prescription_DetailEntity> Prescription_Detail_List = new List<Prescription_DetailEntity>();
         private IList<MedicineEntity> Medicine_List = new List<MedicineEntity>();
@@ -706,7 +706,7 @@ namespace PatientDocumentManager.Functions.Forms
                 cbb_Doctor.Text = this.Module.Mainframe.getUser().Employee.FullName;
             }
             LoadDataList();
-            currentPrescription = null;
+            currentParamPrescription = null;
 
             #region load param pres
 
@@ -759,7 +759,7 @@ namespace PatientDocumentManager.Functions.Forms
         void Monitor_OnPrescriptionModelForm_Active(DataChangedEvent e)
         {
             LoadDataList();
-            currentPrescription = null;
+            currentParamPrescription = null;
 
             #region load param pres
 
@@ -1383,7 +1383,7 @@ namespace PatientDocumentManager.Functions.Forms
                     IList<ParamPrescription_MedicineEntity> list = pServi.SelectParamPrescription_MedicineByParamPrescriptionID(paramID);
                     LoadAllMedicineOfPrescriptionFromParam(list);
 
-                    currentPrescription = cbb_ParamPrescription.SelectedItem as ParamPrescription;
+                    currentParamPrescription = cbb_ParamPrescription.SelectedItem as ParamPrescription;
                 }
             }
             catch (CommonException ex)
