@@ -727,8 +727,8 @@ namespace PatientDocumentManager.Functions.Forms
                     bt_Print.Enabled = false;
                     bt_Print.Visible = false;
                 }
-                // When IsReadOnly is false, adding, removing and saving are disabled, whatever
-                // FormState later sets for the other controls.
+                // When IsReadOnly is false, adding, removing and saving are disabled until
+                // FormState below sets them again.
                 if (!IsReadOnly)
                 {
                     bt_AddMedicine.Enabled = false;
