@@ -308,8 +308,8 @@ namespace PatientDocumentManager.Tests
                 ChoosePatient(log, 7);
                 AddEpisode(host, log, dialog =>
                 {
-                    var start = (DateTime)TestHost.Call(dialog, "SetTextStartTime");
-                    var end = (DateTime)TestHost.Call(dialog, "SetTextEndTime");
+                    var start = (DateTime)TestHost.Call(dialog, "GetStartTime");
+                    var end = (DateTime)TestHost.Call(dialog, "GetEndTime");
                     Assert.Equal(TimeSpan.FromMinutes(30), end - start);
                     Assert.Equal(0, start.Minute % 30);
 
@@ -319,7 +319,7 @@ namespace PatientDocumentManager.Tests
                         TestHost.Field<NumericUpDown>(dialog, "nud_ToHour").Value, TestHost.Field<NumericUpDown>(dialog, "nud_ToMinute").Value, TestHost.Field<DomainUpDown>(dialog, "dud_ToAMPM").Text,
                         TestHost.Field<NumericUpDown>(dialog, "nud_FormHour").Value, TestHost.Field<NumericUpDown>(dialog, "nud_FormMinute").Value, TestHost.Field<DomainUpDown>(dialog, "dup_FormAMPM").Text,
                     });
-                    Assert.Equal(Day.AddHours(13), TestHost.Call(dialog, "SetTextEndTime"));
+                    Assert.Equal(Day.AddHours(13), TestHost.Call(dialog, "GetEndTime"));
                     Assert.Equal(Day, TestHost.Field<ExControls.ExDateTimePicker>(dialog, "dtp_DateTime").Value);
                 });
             }

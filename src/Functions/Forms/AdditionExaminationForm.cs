@@ -343,7 +343,7 @@ namespace PatientDocumentManager.Functions.Forms
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return true;
                 }
-                if (SetTextStartTime() >= SetTextEndTime())
+                if (GetStartTime() >= GetEndTime())
                 {
                     ExMessageBox.Show("Chọn lại thời gian bắt đầu và kết thúc", "Đa Khoa Số",
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -398,8 +398,8 @@ namespace PatientDocumentManager.Functions.Forms
             entity.Patient = patientEntity;
             entity.Content = txt_Note.Text;
             entity.State = 1;
-            entity.StartTime = SetTextStartTime();
-            entity.EndTime = SetTextEndTime();
+            entity.StartTime = GetStartTime();
+            entity.EndTime = GetEndTime();
             entity.PersonSetting = Module.Mainframe.getUser().Employee;
             businessService.SaveAppointment(entity);
         }
@@ -423,9 +423,9 @@ namespace PatientDocumentManager.Functions.Forms
                     + "\r\n"
                     + "Bác sĩ: " + (cbb_Employee.SelectedValue as EmployeeEntity).FullName
                     + "\r\n"
-                    + "TG bắt đầu: " + SetTextStartTime().ToShortTimeString()
+                    + "TG bắt đầu: " + GetStartTime().ToShortTimeString()
                     + "\r\n"
-                    + "TG kết thúc: " + SetTextEndTime().ToShortTimeString()
+                    + "TG kết thúc: " + GetEndTime().ToShortTimeString()
                     + "\r\n"
                     + "Nội dung: " + txt_Note.Text
                     + "\r\n"
@@ -512,7 +512,7 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// Writes a start time into the To* boxes, the ones SetTextStartTime reads back. Hours
+        /// Writes a start time into the To* boxes, the ones GetStartTime reads back. Hours
         /// above 12 lose 12 and select "Chiều".
         /// </summary>
         private void SetStartTime(DateTime time)
@@ -523,7 +523,7 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// Writes an end time into the Form* boxes, the ones SetTextEndTime reads back.
+        /// Writes an end time into the Form* boxes, the ones GetEndTime reads back.
         /// </summary>
         private void SetEndTime(DateTime time)
         {
@@ -538,30 +538,30 @@ namespace PatientDocumentManager.Functions.Forms
         /// fresh, so the confirmation text and the saved appointment match only if nothing changes
         /// between them.
         /// </summary>
-        private DateTime SetTextStartTime()
+        private DateTime GetStartTime()
         {
-            DateTime temp = dtp_DateTime.Value.Value.Date;
+            DateTime start = dtp_DateTime.Value.Value.Date;
             if (dud_ToAMPM.SelectedIndex == 1)
-                temp = temp.AddHours((double)nud_ToHour.Value + 12);
+                start = start.AddHours((double)nud_ToHour.Value + 12);
             else
-                temp = temp.AddHours((double)nud_ToHour.Value);
-            temp = temp.AddMinutes((double)nud_ToMinute.Value);
-            return temp;
+                start = start.AddHours((double)nud_ToHour.Value);
+            start = start.AddMinutes((double)nud_ToMinute.Value);
+            return start;
         }
 
         /// <summary>
         /// Same as the start time, but built from the Form* boxes, which hold the end of the
         /// appointment.
         /// </summary>
-        private DateTime SetTextEndTime()
+        private DateTime GetEndTime()
         {
-            DateTime temp = dtp_DateTime.Value.Value.Date;
+            DateTime end = dtp_DateTime.Value.Value.Date;
             if (dup_FormAMPM.SelectedIndex == 1)
-                temp = temp.AddHours((double)nud_FormHour.Value + 12);
+                end = end.AddHours((double)nud_FormHour.Value + 12);
             else
-                temp = temp.AddHours((double)nud_FormHour.Value);
-            temp = temp.AddMinutes((double)nud_FormMinute.Value);
-            return temp;
+                end = end.AddHours((double)nud_FormHour.Value);
+            end = end.AddMinutes((double)nud_FormMinute.Value);
+            return end;
         }
 
         /// <summary>
