@@ -73,7 +73,7 @@ namespace PatientDocumentManager.Functions.Forms
             {
                 bt_Save.Enabled = false;
             }
-            SetMunDate();
+            SetNumDay();
             LoadPatient();
             Loadcbb_Employee();
             lb_NotPerform.BackColor = SystemConstants.NOTPERFORM_COLOR;
@@ -108,7 +108,7 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// Offers 1 to 7 days to show, defaulting to 3 to match the calendar's initial DaysToShow.
         /// </summary>
-        private void SetMunDate()
+        private void SetNumDay()
         {
             IList<DateEntity> dates = new List<DateEntity>();
             for (int i = 1; i < 8; i++)
