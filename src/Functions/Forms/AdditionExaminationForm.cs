@@ -130,8 +130,8 @@ namespace PatientDocumentManager.Functions.Forms
         /// </summary>
         private void SetAMPM()
         {
-            Decimal hour = (decimal)dtp_DateTime.Value.Value.Hour;
-            Decimal minute = (decimal)dtp_DateTime.Value.Value.Minute;
+            Decimal hour = dtp_DateTime.Value.Value.Hour;
+            Decimal minute = dtp_DateTime.Value.Value.Minute;
             dud_ToAMPM.Items.Insert(0, "Sáng");
             dud_ToAMPM.Items.Insert(1, "Chiều");
 
