@@ -144,8 +144,7 @@ namespace PatientDocumentManager.Functions.Forms
         {
             if (lv_Patient.SelectedItems.Count > 0)
             {
-                PatientEntity objEntity = lv_Patient.SelectedItems[0].Tag as PatientEntity;
-                return objEntity;
+                return lv_Patient.SelectedItems[0].Tag as PatientEntity;
             }
             else return null;
         }
@@ -257,11 +256,9 @@ namespace PatientDocumentManager.Functions.Forms
 
         private ExaminationEntity SelectedExaminationEntity()
         {
-            ExaminationEntity examination = new ExaminationEntity();
             if (lv_Examination.SelectedItems.Count > 0)
             {
-                examination = lv_Examination.SelectedItems[0].Tag as ExaminationEntity;
-                return examination;
+                return lv_Examination.SelectedItems[0].Tag as ExaminationEntity;
             }
             else return null;
         }
@@ -273,8 +270,7 @@ namespace PatientDocumentManager.Functions.Forms
             // row is selected.
             if (patient == null || entity.PatientID != patient.Id)
                 return;
-            ListViewItem listViewItem = null;
-            listViewItem = new ListViewItem(entity.Id.ToString());
+            ListViewItem listViewItem = new ListViewItem(entity.Id.ToString());
             listViewItem.SubItems.Add(entity.CreateDate.ToString("dd-MM-yyyy"));
             // Same rule as LoadExamination: a near-minimum LastEditDate shows as an empty end
             // date. These two row builders must stay in step, or added rows will look different
