@@ -318,10 +318,10 @@ namespace PatientDocumentManager.Functions.Forms
                     IList<Examination_ActEntity> listExamination_Act = businessServices.SelectAllExamination_ActByExamination(examination);
                     if (listExamination_Act.Count == 0)
                     {
-                        DialogResult message = ExMessageBox.Show("Bạn có chắc chắn muốn xóa không?", "Đa Khoa Số", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        DialogResult answer = ExMessageBox.Show("Bạn có chắc chắn muốn xóa không?", "Đa Khoa Số", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         // The grid is not updated here. The row disappears only when Monitor
                         // raises OnDeleteExamination after the service deletes the record.
-                        if (message.ToString() == "Yes")
+                        if (answer.ToString() == "Yes")
                         {
                             businessServices.DeleteExamination(examination);
                         }
