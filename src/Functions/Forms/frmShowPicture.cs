@@ -58,7 +58,7 @@ namespace PatientDocumentManager.Functions.Forms
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             // Starting a process on a file path opens it in the program registered for its file
             // type.
-            p.StartInfo.FileName = (this.CurrentFileName);
+            p.StartInfo.FileName = this.CurrentFileName;
             Start(p);
         }
 
