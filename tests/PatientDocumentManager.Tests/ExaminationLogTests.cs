@@ -265,7 +265,7 @@ namespace PatientDocumentManager.Tests
 
                     doctors.Text = "Trần Văn Hùng";
                     TestHost.Field<DayView>(dialog, "dv_Examination").SelectRange(Day.AddHours(9), Day.AddHours(9.5));
-                    TestHost.Field<NumericUpDown>(dialog, "nud_FormHour").Value = 8;
+                    TestHost.Field<NumericUpDown>(dialog, "nud_EndHour").Value = 8;
                     TestHost.Field<Button>(dialog, "bt_Save").PerformClick();
                     badTimes = host.Messages.LastOrDefault();
                     open = dialog.Visible;
@@ -316,8 +316,8 @@ namespace PatientDocumentManager.Tests
                     TestHost.Field<DayView>(dialog, "dv_Examination").SelectRange(Day.AddHours(11.5), Day.AddHours(13));
                     Assert.Equal(new object[] { 11m, 30m, "Sáng", 1m, 0m, "Chiều" }, new object[]
                     {
-                        TestHost.Field<NumericUpDown>(dialog, "nud_ToHour").Value, TestHost.Field<NumericUpDown>(dialog, "nud_ToMinute").Value, TestHost.Field<DomainUpDown>(dialog, "dud_ToAMPM").Text,
-                        TestHost.Field<NumericUpDown>(dialog, "nud_FormHour").Value, TestHost.Field<NumericUpDown>(dialog, "nud_FormMinute").Value, TestHost.Field<DomainUpDown>(dialog, "dup_FormAMPM").Text,
+                        TestHost.Field<NumericUpDown>(dialog, "nud_StartHour").Value, TestHost.Field<NumericUpDown>(dialog, "nud_StartMinute").Value, TestHost.Field<DomainUpDown>(dialog, "dud_StartAMPM").Text,
+                        TestHost.Field<NumericUpDown>(dialog, "nud_EndHour").Value, TestHost.Field<NumericUpDown>(dialog, "nud_EndMinute").Value, TestHost.Field<DomainUpDown>(dialog, "dud_EndAMPM").Text,
                     });
                     Assert.Equal(Day.AddHours(13), TestHost.Call(dialog, "GetEndTime"));
                     Assert.Equal(Day, TestHost.Field<ExControls.ExDateTimePicker>(dialog, "dtp_DateTime").Value);

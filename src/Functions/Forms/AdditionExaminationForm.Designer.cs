@@ -48,22 +48,22 @@ namespace PatientDocumentManager.Functions.Forms {
             this.p_Appoment = new System.Windows.Forms.Panel();
             this.dtp_DateTime = new ExControls.ExDateTimePicker();
             this.label1 = new System.Windows.Forms.Label();
-            this.dup_FormAMPM = new System.Windows.Forms.DomainUpDown();
-            this.dud_ToAMPM = new System.Windows.Forms.DomainUpDown();
-            this.nud_FormMinute = new System.Windows.Forms.NumericUpDown();
-            this.nud_ToMinute = new System.Windows.Forms.NumericUpDown();
-            this.nud_FormHour = new System.Windows.Forms.NumericUpDown();
-            this.nud_ToHour = new System.Windows.Forms.NumericUpDown();
+            this.dud_EndAMPM = new System.Windows.Forms.DomainUpDown();
+            this.dud_StartAMPM = new System.Windows.Forms.DomainUpDown();
+            this.nud_EndMinute = new System.Windows.Forms.NumericUpDown();
+            this.nud_StartMinute = new System.Windows.Forms.NumericUpDown();
+            this.nud_EndHour = new System.Windows.Forms.NumericUpDown();
+            this.nud_StartHour = new System.Windows.Forms.NumericUpDown();
             this.cb_Appoment = new System.Windows.Forms.CheckBox();
             this.label4 = new System.Windows.Forms.Label();
             this.dtp_FromDate = new ExControls.ExDateTimePicker();
             ((System.ComponentModel.ISupportInitialize)(this.tb_Examination)).BeginInit();
             this.headerPanel1.SuspendLayout();
             this.p_Appoment.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_FormMinute)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_ToMinute)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_FormHour)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_ToHour)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_EndMinute)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_StartMinute)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_EndHour)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_StartHour)).BeginInit();
             this.SuspendLayout();
             // 
             // dv_Examination
@@ -381,16 +381,16 @@ namespace PatientDocumentManager.Functions.Forms {
             this.p_Appoment.Controls.Add(this.dtp_DateTime);
             this.p_Appoment.Controls.Add(this.label12);
             this.p_Appoment.Controls.Add(this.label1);
-            this.p_Appoment.Controls.Add(this.dup_FormAMPM);
+            this.p_Appoment.Controls.Add(this.dud_EndAMPM);
             this.p_Appoment.Controls.Add(this.label2);
-            this.p_Appoment.Controls.Add(this.dud_ToAMPM);
-            this.p_Appoment.Controls.Add(this.nud_FormMinute);
+            this.p_Appoment.Controls.Add(this.dud_StartAMPM);
+            this.p_Appoment.Controls.Add(this.nud_EndMinute);
             this.p_Appoment.Controls.Add(this.label9);
-            this.p_Appoment.Controls.Add(this.nud_ToMinute);
+            this.p_Appoment.Controls.Add(this.nud_StartMinute);
             this.p_Appoment.Controls.Add(this.label10);
-            this.p_Appoment.Controls.Add(this.nud_FormHour);
+            this.p_Appoment.Controls.Add(this.nud_EndHour);
             this.p_Appoment.Controls.Add(this.txt_Note);
-            this.p_Appoment.Controls.Add(this.nud_ToHour);
+            this.p_Appoment.Controls.Add(this.nud_StartHour);
             this.p_Appoment.Location = new System.Drawing.Point(0, 158);
             this.p_Appoment.Name = "p_Appoment";
             this.p_Appoment.Size = new System.Drawing.Size(214, 244);
@@ -416,95 +416,95 @@ namespace PatientDocumentManager.Functions.Forms {
             this.label1.TabIndex = 0;
             this.label1.Text = "Từ";
             // 
-            // dup_FormAMPM
+            // dud_EndAMPM
             // 
-            this.dup_FormAMPM.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.dup_FormAMPM.Location = new System.Drawing.Point(160, 61);
-            this.dup_FormAMPM.Name = "dup_FormAMPM";
-            this.dup_FormAMPM.ReadOnly = true;
-            this.dup_FormAMPM.Size = new System.Drawing.Size(49, 21);
-            this.dup_FormAMPM.TabIndex = 0;
-            this.dup_FormAMPM.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.dud_EndAMPM.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.dud_EndAMPM.Location = new System.Drawing.Point(160, 61);
+            this.dud_EndAMPM.Name = "dud_EndAMPM";
+            this.dud_EndAMPM.ReadOnly = true;
+            this.dud_EndAMPM.Size = new System.Drawing.Size(49, 21);
+            this.dud_EndAMPM.TabIndex = 0;
+            this.dud_EndAMPM.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // dud_ToAMPM
+            // dud_StartAMPM
             // 
-            this.dud_ToAMPM.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.dud_ToAMPM.Location = new System.Drawing.Point(160, 34);
-            this.dud_ToAMPM.Name = "dud_ToAMPM";
-            this.dud_ToAMPM.ReadOnly = true;
-            this.dud_ToAMPM.Size = new System.Drawing.Size(49, 21);
-            this.dud_ToAMPM.TabIndex = 0;
-            this.dud_ToAMPM.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.dud_StartAMPM.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.dud_StartAMPM.Location = new System.Drawing.Point(160, 34);
+            this.dud_StartAMPM.Name = "dud_StartAMPM";
+            this.dud_StartAMPM.ReadOnly = true;
+            this.dud_StartAMPM.Size = new System.Drawing.Size(49, 21);
+            this.dud_StartAMPM.TabIndex = 0;
+            this.dud_StartAMPM.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // nud_FormMinute
+            // nud_EndMinute
             // 
-            this.nud_FormMinute.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.nud_FormMinute.Increment = new decimal(new int[] {
+            this.nud_EndMinute.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nud_EndMinute.Increment = new decimal(new int[] {
             30,
             0,
             0,
             0});
-            this.nud_FormMinute.Location = new System.Drawing.Point(117, 61);
-            this.nud_FormMinute.Maximum = new decimal(new int[] {
+            this.nud_EndMinute.Location = new System.Drawing.Point(117, 61);
+            this.nud_EndMinute.Maximum = new decimal(new int[] {
             30,
             0,
             0,
             0});
-            this.nud_FormMinute.Name = "nud_FormMinute";
-            this.nud_FormMinute.ReadOnly = true;
-            this.nud_FormMinute.Size = new System.Drawing.Size(37, 21);
-            this.nud_FormMinute.TabIndex = 0;
-            this.nud_FormMinute.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.nud_EndMinute.Name = "nud_EndMinute";
+            this.nud_EndMinute.ReadOnly = true;
+            this.nud_EndMinute.Size = new System.Drawing.Size(37, 21);
+            this.nud_EndMinute.TabIndex = 0;
+            this.nud_EndMinute.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // nud_ToMinute
+            // nud_StartMinute
             // 
-            this.nud_ToMinute.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.nud_ToMinute.Increment = new decimal(new int[] {
+            this.nud_StartMinute.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nud_StartMinute.Increment = new decimal(new int[] {
             30,
             0,
             0,
             0});
-            this.nud_ToMinute.Location = new System.Drawing.Point(117, 34);
-            this.nud_ToMinute.Maximum = new decimal(new int[] {
+            this.nud_StartMinute.Location = new System.Drawing.Point(117, 34);
+            this.nud_StartMinute.Maximum = new decimal(new int[] {
             30,
             0,
             0,
             0});
-            this.nud_ToMinute.Name = "nud_ToMinute";
-            this.nud_ToMinute.ReadOnly = true;
-            this.nud_ToMinute.Size = new System.Drawing.Size(37, 21);
-            this.nud_ToMinute.TabIndex = 0;
-            this.nud_ToMinute.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.nud_StartMinute.Name = "nud_StartMinute";
+            this.nud_StartMinute.ReadOnly = true;
+            this.nud_StartMinute.Size = new System.Drawing.Size(37, 21);
+            this.nud_StartMinute.TabIndex = 0;
+            this.nud_StartMinute.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // nud_FormHour
+            // nud_EndHour
             // 
-            this.nud_FormHour.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.nud_FormHour.Location = new System.Drawing.Point(74, 61);
-            this.nud_FormHour.Maximum = new decimal(new int[] {
+            this.nud_EndHour.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nud_EndHour.Location = new System.Drawing.Point(74, 61);
+            this.nud_EndHour.Maximum = new decimal(new int[] {
             12,
             0,
             0,
             0});
-            this.nud_FormHour.Name = "nud_FormHour";
-            this.nud_FormHour.ReadOnly = true;
-            this.nud_FormHour.Size = new System.Drawing.Size(37, 21);
-            this.nud_FormHour.TabIndex = 0;
-            this.nud_FormHour.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.nud_EndHour.Name = "nud_EndHour";
+            this.nud_EndHour.ReadOnly = true;
+            this.nud_EndHour.Size = new System.Drawing.Size(37, 21);
+            this.nud_EndHour.TabIndex = 0;
+            this.nud_EndHour.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // nud_ToHour
+            // nud_StartHour
             // 
-            this.nud_ToHour.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.nud_ToHour.Location = new System.Drawing.Point(74, 34);
-            this.nud_ToHour.Maximum = new decimal(new int[] {
+            this.nud_StartHour.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nud_StartHour.Location = new System.Drawing.Point(74, 34);
+            this.nud_StartHour.Maximum = new decimal(new int[] {
             12,
             0,
             0,
             0});
-            this.nud_ToHour.Name = "nud_ToHour";
-            this.nud_ToHour.ReadOnly = true;
-            this.nud_ToHour.Size = new System.Drawing.Size(37, 21);
-            this.nud_ToHour.TabIndex = 0;
-            this.nud_ToHour.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.nud_StartHour.Name = "nud_StartHour";
+            this.nud_StartHour.ReadOnly = true;
+            this.nud_StartHour.Size = new System.Drawing.Size(37, 21);
+            this.nud_StartHour.TabIndex = 0;
+            this.nud_StartHour.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // cb_Appoment
             // 
@@ -569,10 +569,10 @@ namespace PatientDocumentManager.Functions.Forms {
             this.headerPanel1.PerformLayout();
             this.p_Appoment.ResumeLayout(false);
             this.p_Appoment.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_FormMinute)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_ToMinute)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_FormHour)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nud_ToHour)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_EndMinute)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_StartMinute)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_EndHour)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nud_StartHour)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -604,12 +604,12 @@ namespace PatientDocumentManager.Functions.Forms {
         private System.Windows.Forms.Label lb_OverTime;
         private PanelControl.Controls.Windows.HeaderPanel headerPanel1;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.NumericUpDown nud_ToHour;
-        private System.Windows.Forms.DomainUpDown dud_ToAMPM;
-        private System.Windows.Forms.NumericUpDown nud_ToMinute;
-        private System.Windows.Forms.DomainUpDown dup_FormAMPM;
-        private System.Windows.Forms.NumericUpDown nud_FormMinute;
-        private System.Windows.Forms.NumericUpDown nud_FormHour;
+        private System.Windows.Forms.NumericUpDown nud_StartHour;
+        private System.Windows.Forms.DomainUpDown dud_StartAMPM;
+        private System.Windows.Forms.NumericUpDown nud_StartMinute;
+        private System.Windows.Forms.DomainUpDown dud_EndAMPM;
+        private System.Windows.Forms.NumericUpDown nud_EndMinute;
+        private System.Windows.Forms.NumericUpDown nud_EndHour;
         private System.Windows.Forms.CheckBox cb_Appoment;
         private System.Windows.Forms.Panel p_Appoment;
         private System.Windows.Forms.Label label4;

@@ -124,7 +124,7 @@ namespace PatientDocumentManager.Functions.Forms
 
         /// <summary>
         /// Fills the appointment time boxes from the picker's current time. Start is kept in the
-        /// To* boxes and end in the Form* boxes, on a 12-hour scale with index 0 "Sáng" and 1
+        /// Start* boxes and end in the End* boxes, on a 12-hour scale with index 0 "Sáng" and 1
         /// "Chiều". Start is rounded down to the half hour and end is half an hour later: 9:10
         /// gives 9:00 to 9:30 Sáng, and 9:45 gives start 9:30 Sáng and end 10:00 Sáng.
         /// </summary>
@@ -132,33 +132,33 @@ namespace PatientDocumentManager.Functions.Forms
         {
             Decimal hour = dtp_DateTime.Value.Value.Hour;
             Decimal minute = dtp_DateTime.Value.Value.Minute;
-            dud_ToAMPM.Items.Insert(0, "Sáng");
-            dud_ToAMPM.Items.Insert(1, "Chiều");
+            dud_StartAMPM.Items.Insert(0, "Sáng");
+            dud_StartAMPM.Items.Insert(1, "Chiều");
 
-            dup_FormAMPM.Items.Insert(0, "Sáng");
-            dup_FormAMPM.Items.Insert(1, "Chiều");
+            dud_EndAMPM.Items.Insert(0, "Sáng");
+            dud_EndAMPM.Items.Insert(1, "Chiều");
 
             // An hour of 12 or less counts as index 0, so 12:xx stays "Sáng" with hour 12.
-            dud_ToAMPM.SelectedIndex = hour <= 12 ? 0 : 1;
-            dup_FormAMPM.SelectedIndex = hour <= 12 ? 0 : 1;
+            dud_StartAMPM.SelectedIndex = hour <= 12 ? 0 : 1;
+            dud_EndAMPM.SelectedIndex = hour <= 12 ? 0 : 1;
 
-            nud_ToHour.Value = hour <= 12 ? hour : hour - 12;
-            nud_FormHour.Value = hour <= 12 ? hour : hour - 12;
+            nud_StartHour.Value = hour <= 12 ? hour : hour - 12;
+            nud_EndHour.Value = hour <= 12 ? hour : hour - 12;
 
-            nud_ToMinute.Value = minute < 30 ? 0 : 30;
+            nud_StartMinute.Value = minute < 30 ? 0 : 30;
             // End moves one hour past the start hour. From 12 it wraps to 1 and switches to
             // "Chiều": 12:40 gives start 12:30 Sáng and end 1:00 Chiều.
             if (minute >= 30)
             {
-                if (nud_FormHour.Value == 12)
+                if (nud_EndHour.Value == 12)
                 {
-                    nud_FormHour.Value = 1;
-                    dup_FormAMPM.SelectedIndex = 1;
+                    nud_EndHour.Value = 1;
+                    dud_EndAMPM.SelectedIndex = 1;
                 }
-                else nud_FormHour.Value++;
-                nud_FormMinute.Value = 0;
+                else nud_EndHour.Value++;
+                nud_EndMinute.Value = 0;
             }
-            else nud_FormMinute.Value = 30;
+            else nud_EndMinute.Value = 30;
         }
 
         /// <summary>
@@ -512,28 +512,28 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// Writes a start time into the To* boxes, the ones GetStartTime reads back. Hours
+        /// Writes a start time into the Start* boxes, the ones GetStartTime reads back. Hours
         /// above 12 lose 12 and select "Chiều".
         /// </summary>
         private void SetStartTime(DateTime time)
         {
-            nud_ToHour.Value = time.Hour <= 12 ? time.Hour : time.Hour - 12;
-            nud_ToMinute.Value = time.Minute;
-            dud_ToAMPM.SelectedIndex = time.Hour <= 12 ? 0 : 1;
+            nud_StartHour.Value = time.Hour <= 12 ? time.Hour : time.Hour - 12;
+            nud_StartMinute.Value = time.Minute;
+            dud_StartAMPM.SelectedIndex = time.Hour <= 12 ? 0 : 1;
         }
 
         /// <summary>
-        /// Writes an end time into the Form* boxes, the ones GetEndTime reads back.
+        /// Writes an end time into the End* boxes, the ones GetEndTime reads back.
         /// </summary>
         private void SetEndTime(DateTime time)
         {
-            nud_FormHour.Value = time.Hour <= 12 ? time.Hour : time.Hour - 12;
-            nud_FormMinute.Value = time.Minute;
-            dup_FormAMPM.SelectedIndex = time.Hour <= 12 ? 0 : 1;
+            nud_EndHour.Value = time.Hour <= 12 ? time.Hour : time.Hour - 12;
+            nud_EndMinute.Value = time.Minute;
+            dud_EndAMPM.SelectedIndex = time.Hour <= 12 ? 0 : 1;
         }
 
         /// <summary>
-        /// Rebuilds the start time from the picker's date plus the To* boxes. Index 1 adds 12
+        /// Rebuilds the start time from the picker's date plus the Start* boxes. Index 1 adds 12
         /// hours, so 2 Chiều 30 on a date gives that date at 14:30. Every call reads the controls
         /// fresh, so the confirmation text and the saved appointment match only if nothing changes
         /// between them.
@@ -541,26 +541,26 @@ namespace PatientDocumentManager.Functions.Forms
         private DateTime GetStartTime()
         {
             DateTime start = dtp_DateTime.Value.Value.Date;
-            if (dud_ToAMPM.SelectedIndex == 1)
-                start = start.AddHours((double)nud_ToHour.Value + 12);
+            if (dud_StartAMPM.SelectedIndex == 1)
+                start = start.AddHours((double)nud_StartHour.Value + 12);
             else
-                start = start.AddHours((double)nud_ToHour.Value);
-            start = start.AddMinutes((double)nud_ToMinute.Value);
+                start = start.AddHours((double)nud_StartHour.Value);
+            start = start.AddMinutes((double)nud_StartMinute.Value);
             return start;
         }
 
         /// <summary>
-        /// Same as the start time, but built from the Form* boxes, which hold the end of the
+        /// Same as the start time, but built from the End* boxes, which hold the end of the
         /// appointment.
         /// </summary>
         private DateTime GetEndTime()
         {
             DateTime end = dtp_DateTime.Value.Value.Date;
-            if (dup_FormAMPM.SelectedIndex == 1)
-                end = end.AddHours((double)nud_FormHour.Value + 12);
+            if (dud_EndAMPM.SelectedIndex == 1)
+                end = end.AddHours((double)nud_EndHour.Value + 12);
             else
-                end = end.AddHours((double)nud_FormHour.Value);
-            end = end.AddMinutes((double)nud_FormMinute.Value);
+                end = end.AddHours((double)nud_EndHour.Value);
+            end = end.AddMinutes((double)nud_EndMinute.Value);
             return end;
         }
 
