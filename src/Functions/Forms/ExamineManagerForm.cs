@@ -259,11 +259,11 @@ namespace PatientDocumentManager.Functions.Forms
 
             return paramService.SelectAllMaterials();
         }
-        private void SetListPatient()
+        private void SetListMaterials()
         {
             this.list_Materials_Quantity = LoadAllMaterials();
         }
-        private void EndSetListPatient(Worker.Events.CallbackEvent e)
+        private void EndSetListMaterials(Worker.Events.CallbackEvent e)
         {
             // On failure, the exception is shown and the loading indicator is turned off before the
             // early return.
@@ -334,8 +334,8 @@ namespace PatientDocumentManager.Functions.Forms
             try
             {
                 // Errors from starting the worker are ignored here. Failures during the load
-                // itself are reported by EndSetListPatient.
-                Worker.CommandExecute.Execute(new Patients(SetListPatient), new Worker.Delegates.CallbackDelagate(EndSetListPatient), null);
+                // itself are reported by EndSetListMaterials.
+                Worker.CommandExecute.Execute(new Patients(SetListMaterials), new Worker.Delegates.CallbackDelagate(EndSetListMaterials), null);
             }
             catch
             {
