@@ -570,11 +570,11 @@ namespace PatientDocumentManager.Functions.Forms
                 }
                 else
                 {
-                    foreach (ManagementObject shares in queryResult)
+                    foreach (ManagementObject share in queryResult)
                     {
                         // Replacing the whole name with the share's Path simply yields that
                         // path. Only the first matching share is used.
-                        result = SharedFolder.Replace(SharedFolder, (string)shares["Path"]);
+                        result = SharedFolder.Replace(SharedFolder, (string)share["Path"]);
                         return result;
                     }
                 }
@@ -594,19 +594,19 @@ namespace PatientDocumentManager.Functions.Forms
             string documentFolder = @"\\127.0.0.1";
             bool result = true;
 
-            DBInfoEntity listDB = ConfigManager.getConfiguration().getConfig("DB_INFO") as DBInfoEntity;
+            DBInfoEntity dbInfo = ConfigManager.getConfiguration().getConfig("DB_INFO") as DBInfoEntity;
 
-            if (listDB != null)
+            if (dbInfo != null)
             {
-                String inputStrPath = listDB.Server;
+                String serverName = dbInfo.Server;
                 
-                if ((inputStrPath.Contains("localhost")) || (inputStrPath.Contains("127.0.0.1")))
+                if ((serverName.Contains("localhost")) || (serverName.Contains("127.0.0.1")))
                 {
                     documentFolder = getLocalhostDocumentShared();
                 }
                 else
                 {
-                    documentFolder = @"\\" + inputStrPath + @"\Document_nks";
+                    documentFolder = @"\\" + serverName + @"\Document_nks";
                 }
 
             }
