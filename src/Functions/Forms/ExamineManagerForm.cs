@@ -1067,7 +1067,7 @@ namespace PatientDocumentManager.Functions.Forms
                 IList<ExamineTypeEntity> list = this.ParamService().SelectAllExamineType(true);
                 if (list == null) return;
 
-                ExamineTypeEntity emp_temp =null;
+                ExamineTypeEntity type_temp =null;
                 if (list != null)
                 {
                     // Exchange sort by upper-cased name, so the list is case-insensitive
@@ -1080,9 +1080,9 @@ namespace PatientDocumentManager.Functions.Forms
                         {
                             if (list[i].ExamineTypeName.ToUpper().CompareTo(list[j].ExamineTypeName.ToUpper()) > 0)
                             {
-                                emp_temp = list[i];
+                                type_temp = list[i];
                                 list[i] = list[j];
-                                list[j] = emp_temp;
+                                list[j] = type_temp;
                             }
                         }
                     }
