@@ -1022,7 +1022,7 @@ namespace PatientDocumentManager.Functions.Forms
                     // The common diagnosis act is the one flagged IsCommonAct == 1. Its
                     // Description is the diagnosis text. Without one, the diagnosis box is
                     // emptied.
-                    bool state = true;
+                    bool noCommonAct = true;
                     if (listAct != null)
                     {
                         for (int i = 0; i < listAct.Count; i++)
@@ -1030,11 +1030,11 @@ namespace PatientDocumentManager.Functions.Forms
                             if (listAct[i].IsCommonAct == 1)
                             {
                                 this.txt_CommonAct.Text = listAct[i].Description;
-                                state = false;
+                                noCommonAct = false;
                                 break;
                             }
                         }
-                        if (state)
+                        if (noCommonAct)
                             this.txt_CommonAct.Text = "";
                         LoadListView_Examination_Act(listAct);
                     }
@@ -2189,7 +2189,7 @@ namespace PatientDocumentManager.Functions.Forms
                     }    
                 }
 
-                bool isCheckForSave = true;
+                bool noCommonAct = true;
 
                 try
                 {
@@ -2212,7 +2212,7 @@ namespace PatientDocumentManager.Functions.Forms
                                     listACT.Remove(listACT[i]);
                                     this.Examination.FKtbExamination_Act[i].Description = "";
                                 }
-                                isCheckForSave = false;
+                                noCommonAct = false;
                                 break;
                             }
                         }
@@ -2221,7 +2221,7 @@ namespace PatientDocumentManager.Functions.Forms
                     // No common act exists yet, so one is created for a non-empty diagnosis. It is
                     // a zero-price, already-performed act with no ParamAct, so it never shows in
                     // or counts toward the procedure list.
-                    if (isCheckForSave)
+                    if (noCommonAct)
                     {
                         if (txt_CommonAct.Text != "")
                         {
