@@ -3129,9 +3129,9 @@ namespace PatientDocumentManager.Functions.Forms
         /// </summary>
         private void InsertDocumentToDataBase(string folderPath)
         {
-            string imagePath = "";
+            string documentPath = "";
             FileInfo fileInfo = null;
-            string imgPath = "";
+            string destPath = "";
 
             if (!Directory.Exists(folderPath))
             {
@@ -3140,14 +3140,14 @@ namespace PatientDocumentManager.Functions.Forms
 
             for (int i=0; i< lv_documents.Items.Count; i++)
             {
-                imagePath = (string)lv_documents.Items[i].Tag;
-                if (File.Exists(imagePath))
+                documentPath = (string)lv_documents.Items[i].Tag;
+                if (File.Exists(documentPath))
                 {
-                    fileInfo = new FileInfo(imagePath);
-                    imgPath = folderPath + @"\" + fileInfo.Name;
-                    if (!File.Exists(imgPath))
+                    fileInfo = new FileInfo(documentPath);
+                    destPath = folderPath + @"\" + fileInfo.Name;
+                    if (!File.Exists(destPath))
                     {
-                        File.Copy(imagePath, imgPath);
+                        File.Copy(documentPath, destPath);
                     }
                 }
             }
