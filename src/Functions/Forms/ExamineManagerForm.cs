@@ -3240,14 +3240,14 @@ namespace PatientDocumentManager.Functions.Forms
         /// the result is {x}. Matching is by exact string, so both lists must hold paths in the
         /// same form.
         /// </summary>
-        private List<string> getAndCheckListInsert(List<string> listImgInsert, List<string> listImgDel)
+        private List<string> getAndCheckListInsert(List<string> listInsert, List<string> listDelete)
         {
             List<string> listTemp = new List<string>();
 
-            for (int i = 0; i < listImgInsert.Count; i++)
+            for (int i = 0; i < listInsert.Count; i++)
             {
-                if (!listImgDel.Contains(listImgInsert[i]))
-                    listTemp.Add(listImgInsert[i]);
+                if (!listDelete.Contains(listInsert[i]))
+                    listTemp.Add(listInsert[i]);
             }
             return listTemp;
         }
@@ -3255,14 +3255,14 @@ namespace PatientDocumentManager.Functions.Forms
         /// <summary>
         /// Items removed that were not also added in the same session, matched by exact string.
         /// </summary>
-        private List<string> getAndCheckListDelete(List<string> listImgInsert, List<string> listImgDel)
+        private List<string> getAndCheckListDelete(List<string> listInsert, List<string> listDelete)
         {
             List<string> listTemp = new List<string>();
 
-            for (int i = 0; i < listImgDel.Count; i++)
+            for (int i = 0; i < listDelete.Count; i++)
             {
-                if (!listImgInsert.Contains(listImgDel[i]))
-                    listTemp.Add(listImgDel[i]);
+                if (!listInsert.Contains(listDelete[i]))
+                    listTemp.Add(listDelete[i]);
             }
             return listTemp;
         }
