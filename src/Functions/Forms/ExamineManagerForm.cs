@@ -1591,15 +1591,15 @@ namespace PatientDocumentManager.Functions.Forms
         {
             if (identityCard != null)
             {
-                IList<PatientEntity> list1 = new List<PatientEntity>();
+                IList<PatientEntity> result = new List<PatientEntity>();
                 for (int i = 0; i < listPatient.Count; i++)
                 {
                     if (new SearchString().CheckString(identityCard, listPatient[i].IdentityCard))
                     {
-                        list1.Add(listPatient[i]);
+                        result.Add(listPatient[i]);
                     }
                 }
-                return list1;
+                return result;
             }
             else return listPatient;
 
@@ -2869,13 +2869,13 @@ namespace PatientDocumentManager.Functions.Forms
         private void dtp_EndDay_InvalidDate(object sender, EventArgs e)
         {
 
-            ExControls.ExDateTimePicker x = sender as ExControls.ExDateTimePicker;
+            ExControls.ExDateTimePicker picker = sender as ExControls.ExDateTimePicker;
 
-            if (x == null)
+            if (picker == null)
                 return;
 
             ExMessageBox.Show("Không đúng định dạng ngày(dd/mm/yyyy).", LibraryGlobals.AIClinicApplicationName);
-            x.Focus();
+            picker.Focus();
         }
 
         /// <summary>
