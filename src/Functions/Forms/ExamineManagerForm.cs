@@ -290,9 +290,8 @@ namespace PatientDocumentManager.Functions.Forms
                 IList<EmployeeEntity> list = businessService.SelectEmployeeByGroupState(2);
 
                 EmployeeEntity emp_temp =null;
-                // Exchange sort of the doctors by upper-cased full name. For example, "binh" sorts
-                // before "An"? No: "AN" is compared to "BINH", so "An" comes first regardless of
-                // case.
+                // Exchange sort of the doctors by upper-cased full name, so "An" comes before
+                // "binh" regardless of case.
                 for (int i = 0; i < list.Count -1; i++)
                 {
 
@@ -755,7 +754,7 @@ namespace PatientDocumentManager.Functions.Forms
 
         /// <summary>
         /// Replaces the act with the same Id and redraws with that row selected. An act that is not
-        /// found leaves the list unchanged but is still selected.
+        /// found leaves the list unchanged and no row selected.
         /// </summary>
         void Monitor_GoToExammeFromExammeAct_Update(Monitors.Events.DataChangedEvent e)
         {
@@ -2255,7 +2254,7 @@ namespace PatientDocumentManager.Functions.Forms
                     this.Examination.IsExamine = 1;
                     // The lists are detached from the entity for the service call, which takes
                     // them as separate arguments. They are put back after success and also when
-                    // the service reports an error. The outer handlers run with the lists still null.
+                    // the service reports an error.
                     this.Examination.FKtbExamination_Act = null;
                     this.Examination.FKtbPrescription = null;
                     
@@ -3179,7 +3178,7 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// Deletes only files removed this session and not also added this session, as selected by
+        /// Deletes only files removed and not also added since the last load, as selected by
         /// getAndCheckListDelete. For example, with deleted {a, b} and inserted {b}, only a is
         /// deleted.
         /// </summary>
@@ -3253,7 +3252,7 @@ namespace PatientDocumentManager.Functions.Forms
         }
 
         /// <summary>
-        /// Items removed that were not also added in the same session, matched by exact string.
+        /// Items removed that were not also added since the last load, matched by exact string.
         /// </summary>
         private List<string> getAndCheckListDelete(List<string> listInsert, List<string> listDelete)
         {
