@@ -1196,7 +1196,7 @@ namespace PatientDocumentManager.Functions.Forms
 
                 if (list[i].Promotion != 0)
                 {
-                    promotionAct = promotionAct + (Decimal)list[i].Promotion;
+                    promotionAct = promotionAct + list[i].Promotion;
                 }
 
                 // feeTotal accumulates running totals and is never displayed. The text boxes below
@@ -1259,7 +1259,7 @@ namespace PatientDocumentManager.Functions.Forms
 
                 lvi.SubItems.Add(promotion);
 
-                decimal temp = (decimal)(list[i].Price - list[i].Promotion);
+                decimal temp = list[i].Price - list[i].Promotion;
                 string tp;
                 Communication.Commons.Defines.FunctionCommon.ModifyNumber(temp.ToString(), out tp);
                 lvi.SubItems.Add(tp);
@@ -1309,7 +1309,7 @@ namespace PatientDocumentManager.Functions.Forms
 
                 if (list[i].Promotion != 0)
                 {
-                    promotionAct = promotionAct + (Decimal)list[i].Promotion;
+                    promotionAct = promotionAct + list[i].Promotion;
                 }
 
                 feeTotal = feeTotal + (fee - promotionAct);
@@ -1364,7 +1364,7 @@ namespace PatientDocumentManager.Functions.Forms
                 Communication.Commons.Defines.FunctionCommon.ModifyNumber(list[i].Promotion.ToString(), out promotion);
 
                 lvi.SubItems.Add(promotion);
-                decimal temp = (decimal)0;
+                decimal temp = 0;
                 temp = list[i].Price - list[i].Promotion;
                 string tp;
                 Communication.Commons.Defines.FunctionCommon.ModifyNumber(temp.ToString(), out tp);
