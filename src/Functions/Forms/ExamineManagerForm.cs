@@ -1259,10 +1259,10 @@ namespace PatientDocumentManager.Functions.Forms
 
                 lvi.SubItems.Add(promotion);
 
-                decimal temp = list[i].Price - list[i].Promotion;
-                string tp;
-                Communication.Commons.Defines.FunctionCommon.ModifyNumber(temp.ToString(), out tp);
-                lvi.SubItems.Add(tp);
+                decimal amountToPay = list[i].Price - list[i].Promotion;
+                string amount;
+                Communication.Commons.Defines.FunctionCommon.ModifyNumber(amountToPay.ToString(), out amount);
+                lvi.SubItems.Add(amount);
 
                 lvi.SubItems.Add(list[i].Description);
 
@@ -1364,11 +1364,11 @@ namespace PatientDocumentManager.Functions.Forms
                 Communication.Commons.Defines.FunctionCommon.ModifyNumber(list[i].Promotion.ToString(), out promotion);
 
                 lvi.SubItems.Add(promotion);
-                decimal temp = 0;
-                temp = list[i].Price - list[i].Promotion;
-                string tp;
-                Communication.Commons.Defines.FunctionCommon.ModifyNumber(temp.ToString(), out tp);
-                lvi.SubItems.Add(tp);
+                decimal amountToPay = 0;
+                amountToPay = list[i].Price - list[i].Promotion;
+                string amount;
+                Communication.Commons.Defines.FunctionCommon.ModifyNumber(amountToPay.ToString(), out amount);
+                lvi.SubItems.Add(amount);
 
                 lvi.SubItems.Add(list[i].Description);
                 if (list[i].Id == entity.Id)
