@@ -1707,9 +1707,9 @@ namespace PatientDocumentManager.Functions.Forms
                             prom = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
                             total_Fee_Pay = total_Fee - prom;
                         }
-                        string temp = "";
-                        Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out temp);
-                        e.Item.SubItems[8].Text = temp;
+                        string amount = "";
+                        Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out amount);
+                        e.Item.SubItems[8].Text = amount;
                     }
                     else
                          e.DisplayText = "0";
@@ -1770,9 +1770,9 @@ namespace PatientDocumentManager.Functions.Forms
                                 prm = Convert.ToDecimal(e.DisplayText.ToString().Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prm;
                             }
-                            string temp = "";
-                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out temp);
-                            e.Item.SubItems[8].Text = temp;
+                            string amount = "";
+                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out amount);
+                            e.Item.SubItems[8].Text = amount;
                         }
                         else
                         {
@@ -1816,9 +1816,9 @@ namespace PatientDocumentManager.Functions.Forms
                                 prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prom1;
                             }
-                            string temp = "";
-                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out temp);
-                            e.Item.SubItems[8].Text = temp;
+                            string amount = "";
+                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out amount);
+                            e.Item.SubItems[8].Text = amount;
                         }
 
                         entity.State = 0;
@@ -1850,9 +1850,9 @@ namespace PatientDocumentManager.Functions.Forms
                                 prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prom1;
                             }
-                            string temp = "";
-                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out temp);
-                            e.Item.SubItems[8].Text = temp;
+                            string amount = "";
+                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out amount);
+                            e.Item.SubItems[8].Text = amount;
                         }
 
 
@@ -1896,9 +1896,9 @@ namespace PatientDocumentManager.Functions.Forms
                                 prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prom1;
                             }
-                            string temp = "";
-                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out temp);
-                            e.Item.SubItems[8].Text = temp;
+                            string amount = "";
+                            Communication.Commons.Defines.FunctionCommon.ModifyNumber(total_Fee_Pay.ToString(), out amount);
+                            e.Item.SubItems[8].Text = amount;
                         }
 
                         entity.State = 2;
