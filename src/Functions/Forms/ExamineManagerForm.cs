@@ -126,14 +126,12 @@ namespace PatientDocumentManager.Functions.Forms
         public ISevicesLib.IParamServices ParamService()
         {
             ISevicesLib.Factories.AbstractServiceFactory serviceFactory = ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory();
-            ISevicesLib.IParamServices paramService = serviceFactory.CreateParamServices();
-            return paramService;
+            return serviceFactory.CreateParamServices();
         }
         public ISevicesLib.IBusinessServices BusiService()
         {
             ISevicesLib.Factories.AbstractServiceFactory serviceFactory = ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory();
-           ISevicesLib.IBusinessServices businessService = serviceFactory.CreateBusinessServices();
-            return businessService;
+            return serviceFactory.CreateBusinessServices();
         }
         public override void RefreshWithParams(object[] args)
         {
