@@ -589,7 +589,6 @@ namespace PatientDocumentManager.Functions.Forms
         {
             // Used only when no DB_INFO configuration is found.
             string documentFolder = @"\\127.0.0.1";
-            bool result = true;
 
             DBInfoEntity dbInfo = ConfigManager.getConfiguration().getConfig("DB_INFO") as DBInfoEntity;
 
@@ -620,8 +619,7 @@ namespace PatientDocumentManager.Functions.Forms
                 EnableDocumentControl(false);
                 return false;
             }
-            result = checkDocumentSharedFolder(documentFolder);
-            return result;
+            return checkDocumentSharedFolder(documentFolder);
         }
 
         /// <summary>
