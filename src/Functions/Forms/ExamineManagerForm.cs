@@ -1699,8 +1699,8 @@ namespace PatientDocumentManager.Functions.Forms
                         // empty, it shows 0 rather than the price.
                         if (e.Item.SubItems[7].Text != "")
                         {
-                            total_Fee = Convert.ToDecimal(e.DisplayText.ToString().Replace(".", ""));
-                            prom = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
+                            total_Fee = Convert.ToDecimal(e.DisplayText.Replace(".", ""));
+                            prom = Convert.ToDecimal(e.Item.SubItems[7].Text.Replace(".", ""));
                             total_Fee_Pay = total_Fee - prom;
                         }
                         string amount = "";
@@ -1733,7 +1733,7 @@ namespace PatientDocumentManager.Functions.Forms
                         // only while unstarted acts carry a discount of 0, as enforced below.
                         if (e.Item.SubItems[7].Text != "")
                         {
-                            if (e.Item.SubItems[5].Text.ToString().Trim() != "Chưa thực hiện")
+                            if (e.Item.SubItems[5].Text.Trim() != "Chưa thực hiện")
                             {
                                 prom = prom - Convert.ToDecimal(e.Item.SubItems[7].Text.Replace(".", "")) + Convert.ToDecimal(e.DisplayText);
                             }
@@ -1748,7 +1748,7 @@ namespace PatientDocumentManager.Functions.Forms
 
                     if (e.DisplayText != "")
                     {
-                        if (e.Item.SubItems[5].Text.ToString().Trim() != "Chưa thực hiện")
+                        if (e.Item.SubItems[5].Text.Trim() != "Chưa thực hiện")
                         {
                             entity.Promotion = Convert.ToDecimal(e.DisplayText);
 
@@ -1762,8 +1762,8 @@ namespace PatientDocumentManager.Functions.Forms
 
                             if (e.Item.SubItems[6].Text != "")
                             {
-                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.ToString().Replace(".", ""));
-                                prm = Convert.ToDecimal(e.DisplayText.ToString().Replace(".", ""));
+                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.Replace(".", ""));
+                                prm = Convert.ToDecimal(e.DisplayText.Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prm;
                             }
                             string amount = "";
@@ -1808,8 +1808,8 @@ namespace PatientDocumentManager.Functions.Forms
 
                             if ((e.Item.SubItems[6].Text != "") && (e.Item.SubItems[7].Text != ""))
                             {
-                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.ToString().Replace(".", ""));
-                                prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
+                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.Replace(".", ""));
+                                prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prom1;
                             }
                             string amount = "";
@@ -1842,8 +1842,8 @@ namespace PatientDocumentManager.Functions.Forms
 
                             if ((e.Item.SubItems[6].Text != "") && (e.Item.SubItems[7].Text != ""))
                             {
-                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.ToString().Replace(".", ""));
-                                prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
+                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.Replace(".", ""));
+                                prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prom1;
                             }
                             string amount = "";
@@ -1888,8 +1888,8 @@ namespace PatientDocumentManager.Functions.Forms
 
                             if ((e.Item.SubItems[6].Text != "") && (e.Item.SubItems[7].Text != ""))
                             {
-                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.ToString().Replace(".", ""));
-                                prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.ToString().Replace(".", ""));
+                                total_Fee = Convert.ToDecimal(e.Item.SubItems[6].Text.Replace(".", ""));
+                                prom1 = Convert.ToDecimal(e.Item.SubItems[7].Text.Replace(".", ""));
                                 total_Fee_Pay = total_Fee - prom1;
                             }
                             string amount = "";
