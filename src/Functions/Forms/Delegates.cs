@@ -3,8 +3,8 @@ using Entities;
 
 namespace PatientDocumentManager.Functions.Forms
 {
-    /// <summary>Loads the patient list; run through Worker.CommandExecute by ExamineManagerForm.</summary>
-    public delegate void Patients();
+    /// <summary>Loads the materials list; run through Worker.CommandExecute by ExamineManagerForm.</summary>
+    public delegate void Materials();
 
     /// <summary>Loads one procedure; run through Worker.CommandExecute by AdditionalParamAct.</summary>
     public delegate void Examination_Act(Examination_ActEntity entity);

@@ -332,7 +332,7 @@ namespace PatientDocumentManager.Functions.Forms
             {
                 // Errors from starting the worker are ignored here. Failures during the load
                 // itself are reported by EndSetListMaterials.
-                Worker.CommandExecute.Execute(new Patients(SetListMaterials), new Worker.Delegates.CallbackDelagate(EndSetListMaterials), null);
+                Worker.CommandExecute.Execute(new Materials(SetListMaterials), new Worker.Delegates.CallbackDelagate(EndSetListMaterials), null);
             }
             catch
             {
