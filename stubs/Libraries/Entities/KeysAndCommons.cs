@@ -67,10 +67,5 @@ namespace EntitiesConstant
 {
     public static class EntityConstants
     {
-        /// <summary>Group state of the reception/administration group.</summary>
-        public const int RECEPTION_GROUP_STATE = 1;
-
-        /// <summary>Group state of the doctor group.</summary>
-        public const int DOCTOR_GROUP_STATE = 2;
     }
 }
