@@ -1360,8 +1360,7 @@ namespace PatientDocumentManager.Functions.Forms
                 Communication.Commons.Defines.FunctionCommon.ModifyNumber(list[i].Promotion.ToString(), out promotion);
 
                 lvi.SubItems.Add(promotion);
-                decimal amountToPay = 0;
-                amountToPay = list[i].Price - list[i].Promotion;
+                decimal amountToPay = list[i].Price - list[i].Promotion;
                 string amount;
                 Communication.Commons.Defines.FunctionCommon.ModifyNumber(amountToPay.ToString(), out amount);
                 lvi.SubItems.Add(amount);
