@@ -59,7 +59,6 @@ namespace Entities.CommonObjects
 {
     public static class CommonObjectNames
     {
-        public const string Version = "1.0";
     }
 }
 
